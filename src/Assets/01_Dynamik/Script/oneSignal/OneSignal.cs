@@ -1,0 +1,19 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public interface OneSignalPlatform {
+   void SetLogLevel(OneSignal.LOG_LEVEL logLevel, OneSignal.LOG_LEVEL visualLevel);
+   void RegisterForPushNotifications();
+   void SendTag(string tagName, string tagValue);
+   void SendTags(IDictionary<string, string> tags);
+   void GetTags();
+   void DeleteTag(string key);
+   void DeleteTags(IList<string> keys);
+   void IdsAvailable();
+   void SetSubscription(bool enable);
+   void PostNotification(Dictionary<string, System.Object> data);
+   void SyncHashedEmail(string email);
+   void PromptLocation();
+}

@@ -1,0 +1,64 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class DigestiveScanL4 : MonoBehaviour
+{
+    public static DigestiveScanL4 inst;
+
+    public static float time, correct, incorrect;
+
+    public Text correctText, incorrectText;
+    public GameObject correctPopup;
+    public LayerMask scope;
+    static bool check = false;
+
+    void Awake()
+    {
+        inst = this;
+    }
+
+    void Update()
+    {
+        if (DigestiveSystem.scan)
+        {
+            if (Input.GetMouseButtonUp(0))
+            {
+                if (check == true)
+                {
+                    if (OnMouseDrag())
+                    {
+                        RaycastHit hit;
+                        Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+
+                        if (Physics.Raycast(ray, out hit, 100f, scope))
+                        {
+                            if (hit.collider.gameObject.tag == "Correct")
+                            {
+                                correctText.text = (correct = correct + 1).ToString();
+
+                                DigestiveGenerateQuestionL4.inst.prevPart.tag = "Incorrect";
+                                DigestiveGenerateQuestionL4.inst.prevPart.GetComponent<Animator>().Stop();
+                                DigestiveGenerateQuestionL4.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
+                                correctPopup.SetActive(true);
+                                Invoke("PopupClose", 1f);
+                                DigestiveGenerateQuestionL4.inst.GenerateQuestion();
+                            }
+                        }
+                    }
+                }
+            }
+        }
+    }
+    public void PopupClose()
+    {
+        DigestiveGenerateQuestionL4.inst.timeupPopup.SetActive(false);
+        correctPopup.SetActive(false);
+        DigestiveGenerateQuestionL4.inst.incorrectPopup.SetActive(false);
+    }
+
+    bool OnMouseDrag()
+    {
+        check = true;
+        return true;
+    }
+}

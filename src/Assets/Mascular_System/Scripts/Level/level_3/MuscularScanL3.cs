@@ -1,0 +1,54 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class MuscularScanL3 : MonoBehaviour
+{
+    public static MuscularScanL3 inst;
+    public static float time, correct, incorrect;
+    public Text correctText, incorrectText;
+    public GameObject correctPopup;
+    public LayerMask scope;
+    static bool check = false;
+
+
+    private void Awake()
+    {
+        inst = this;
+    }
+
+    private void Update()
+    {
+        if (MuscularSystem.scan && Input.GetMouseButtonUp(0) && check && OnMouseDrag())
+        {
+            RaycastHit hit;
+            Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+
+            if (Physics.Raycast(ray, out hit, 100f, scope))
+            {
+                if (hit.collider.gameObject.tag == "Correct")
+                {
+                    correctText.text = (++correct).ToString();
+                    MuscularGenerateQuestionL3.inst.prevPart.tag = "Incorrect";
+                    MuscularGenerateQuestionL3.inst.prevPart.GetComponent<Animator>().Stop();
+                    MuscularGenerateQuestionL3.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
+                    correctPopup.SetActive(true);
+                    Invoke("PopupClose", 1f);
+                    MuscularGenerateQuestionL3.inst.GenerateQuestion();
+                }
+            }
+        }
+    }
+
+    public void PopupClose()
+    {
+        MuscularGenerateQuestionL3.inst.timeupPopup.SetActive(false);
+        correctPopup.SetActive(false);
+        MuscularGenerateQuestionL3.inst.incorrectPopup.SetActive(false);
+    }
+
+    bool OnMouseDrag()
+    {
+        check = true;
+        return true;
+    }
+}

@@ -1,0 +1,54 @@
+using UnityEngine;
+using UnityEngine.UI;
+public class NervousScanL1 : MonoBehaviour
+
+{
+    public static NervousScanL1 inst; 
+    public static float time;
+    public static float correct, incorrect;
+    public Text correctText, incorrectText;
+    public GameObject correctPopup;
+    public LayerMask scope;
+    private static bool check;
+
+    private void Awake()
+    {
+        inst = this;
+    }
+
+    void Update()
+    {
+        if (NervousSystem.scan == true && Input.GetMouseButtonUp(0) && check == true && OnMouseDrag())
+        {
+            RaycastHit hit;
+               Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+               if (Physics.Raycast(ray, out hit,100,scope))
+               {
+                if (hit.collider.gameObject.tag == "Correct")
+                   {
+
+                           correctText.text = (++correct).ToString();
+                           NervousGenerateQuestionL1.inst.prevPart.tag = "Incorrect";
+                           NervousGenerateQuestionL1.inst.prevPart.GetComponent<Animator>().Stop();
+                           NervousGenerateQuestionL1.inst.prevPart.GetComponent<SpriteRenderer>().color = new UnityEngine.Color(1f, 1f, 1f, 1f);
+                           correctPopup.SetActive(true);
+                           Invoke("PopupClose", 1f);
+                           NervousGenerateQuestionL1.inst.GenerateQuestion();
+                   }
+               }
+           
+        }
+
+    }
+    public void PopupClose()
+    {
+        NervousGenerateQuestionL1.inst.timeupPopup.SetActive(false);
+        correctPopup.SetActive(false);
+        NervousGenerateQuestionL1.inst.incorrectPopup.SetActive(false);
+    }
+    bool OnMouseDrag()
+    {
+        check = true;
+        return true;
+    }
+}

@@ -1,0 +1,69 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class SkeletonScanL3 : MonoBehaviour {
+    public static SkeletonScanL3 inst;
+    public static float time;
+    static public float correct, incorrect;
+    public Text correctText, incorrectText;
+    public GameObject correctPopup;
+
+    public LayerMask scope;
+
+    private static bool check = false;
+
+    // Use this for initialization
+    void Awake()
+    {
+        inst = this;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+        if (SkeletonSystem.scan)
+        {
+            if (Input.GetMouseButtonUp(0))
+            {
+                if (check == true)
+                {
+                    if (OnMouseDrag())
+                    {
+                        RaycastHit hit;
+                        Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+
+                        if (Physics.Raycast(ray, out hit, 100f, scope))
+                        {
+                            if (hit.collider.gameObject.tag == "Correct")
+                            {
+                                correctText.text = (++correct).ToString();
+                                SkeletonGenerateQuestionL3.inst.prevPart.tag = "Incorrect";
+                                SkeletonGenerateQuestionL3.inst.prevPart.GetComponent<Animator>().Stop();
+                                SkeletonGenerateQuestionL3.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
+                                correctPopup.SetActive(true);
+                                Invoke("PopupClose", 1f);
+                                SkeletonGenerateQuestionL3.inst.GenerateQuestion();
+
+
+                            }
+                        }
+
+                    }
+                }
+            }
+        }
+    }
+    public void PopupClose()
+    {
+        SkeletonGenerateQuestionL3.inst.timeupPopup.SetActive(false);
+        correctPopup.SetActive(false);
+        SkeletonGenerateQuestionL3.inst.incorrectPopup.SetActive(false);
+    }
+
+    bool OnMouseDrag()
+    {
+        check = true;
+        return true;
+    }
+}

@@ -1,0 +1,68 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class SkeletonScanL4 : MonoBehaviour {
+    public static SkeletonScanL4 inst;
+    public static float time;
+    static public float correct, incorrect;
+    public Text correctText, incorrectText;
+    public GameObject correctPopup;
+
+    public LayerMask scope;
+
+    private static bool check = false;
+
+    // Use this for initialization
+    void Awake()
+    {
+        inst = this;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+        if (SkeletonSystem.scan)
+        {
+            if (Input.GetMouseButtonUp(0))
+            {
+                if (check == true)
+                {
+                    if (OnMouseDrag())
+                    {
+                        RaycastHit hit;
+                        Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+
+                        if (Physics.Raycast(ray, out hit, 100f, scope))
+                        {
+                            if (hit.collider.gameObject.tag == "Correct")
+                            {
+                                correctText.text = (++correct).ToString();
+                                SkeletonGenerateQuestionL4.inst.prevPart.tag = "Incorrect";
+                                SkeletonGenerateQuestionL4.inst.prevPart.GetComponent<Animator>().Stop();
+                                SkeletonGenerateQuestionL4.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
+                                correctPopup.SetActive(true);
+                                Invoke("PopupClose", 1f);
+                                SkeletonGenerateQuestionL4.inst.GenerateQuestion();
+                           
+                            }
+                        }
+
+                    }
+                }
+            }
+        }
+    }
+    public void PopupClose()
+    {
+        SkeletonGenerateQuestionL4.inst.timeupPopup.SetActive(false);
+        correctPopup.SetActive(false);
+        SkeletonGenerateQuestionL4.inst.incorrectPopup.SetActive(false);
+    }
+
+    bool OnMouseDrag()
+    {
+        check = true;
+        return true;
+    }
+}

@@ -1,0 +1,67 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class UrinaryScanL3 : MonoBehaviour {
+
+    public static UrinaryScanL3 inst;
+    public static float time;
+   public static  float correct;
+   public  static float incorrect;
+    public Text correctText;
+    public Text incorrectText;
+    public GameObject correctPopup;
+    public LayerMask scope;
+    static bool check;
+    void Awake()
+    {
+        inst = this;
+    }
+
+    void Update()
+    {
+
+        if (UrinarySystem.scan)
+        {
+            if (Input.GetMouseButtonUp(0))
+            {
+                if (check == true && OnMouseDrag())
+                {
+                    RaycastHit hit;
+                    Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+                    if (Physics.Raycast(ray, out hit, 100, scope))
+                    {
+                        if (hit.collider.gameObject.tag == "Correct")
+                        {
+                            correctText.text = (correct += 1).ToString();
+                            UrinaryGenerateQuestionL3.inst.prevPart.tag = "Incorrect";
+                            UrinaryGenerateQuestionL3.inst.prevPart.GetComponent<Animator>().Stop();
+                            UrinaryGenerateQuestionL3.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
+                            correctPopup.SetActive(true);
+                            Invoke("PopupClose", 1);
+                            UrinaryGenerateQuestionL3.inst.GenerateQuestion();
+
+                        }
+                    }
+                }
+
+
+            }
+        }
+
+
+    }
+    public void PopupClose()
+    {
+        UrinaryGenerateQuestionL3.inst.timeupPopup.SetActive(false);
+        correctPopup.SetActive(false);
+        UrinaryGenerateQuestionL3.inst.incorrectPopup.SetActive(false);
+
+    }
+
+
+    bool OnMouseDrag()
+    {
+        check = true;
+        return true;
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ReferenceManager : MonoBehaviour
+{
+    public static GameObject currentSellectedObject;
+}

@@ -74,6 +74,8 @@ namespace UnityEngine
         internal readonly List<Transform> children = new List<Transform>();
         public Transform parent { get; private set; }
         public Vector3 position { get; set; }
+        public int childCount => children.Count;
+        public Transform GetChild(int index) => children[index];
 
         public void SetParent(Transform newParent)
         {

@@ -1,0 +1,3 @@
+using System;
+
+Example.Game.Start().Run(Console.In, Console.Out);

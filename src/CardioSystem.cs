@@ -169,6 +169,7 @@ public class CardioSystem : MonoBehaviour
 
 			isUpdateOff = false;
 			CardioGenerateQuestionL1.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
+			CardioGenerateQuestionL1.inst.prevPart.tag = "Incorrect";
 			CardioGenerateQuestionL1.inst.bar1underGameScene.SetActive(true);
 			CardioGenerateQuestionL1.inst.levelCompletePanel.SetActive(false);
 			CardioGenerateQuestionL1.inst.bodyParts.SetActive(true);
@@ -201,6 +202,7 @@ public class CardioSystem : MonoBehaviour
 				StartCoroutine(CloseBar());
 			isUpdateOff = false;
 			CardioGenerateQuestionL2.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
+			CardioGenerateQuestionL2.inst.prevPart.tag = "Incorrect";
 			CardioGenerateQuestionL2.inst.bar1underGameScene.SetActive(true);
 			CardioGenerateQuestionL2.inst.levelCompletePanel.SetActive(false);
 			CardioGenerateQuestionL2.inst.bodyParts.SetActive(true);
@@ -239,6 +241,7 @@ public class CardioSystem : MonoBehaviour
 			isUpdateOff = false;
 
 			CardioGenerateQuestionL3.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
+			CardioGenerateQuestionL3.inst.prevPart.tag = "Incorrect";
 			CardioGenerateQuestionL3.inst.bar1underGameScene.SetActive(true);
 			CardioGenerateQuestionL3.inst.levelCompletePanel.SetActive(false);
 			CardioGenerateQuestionL3.inst.bodyParts.SetActive(true);

@@ -140,6 +140,7 @@ public class UrinarySystem : MonoBehaviour
 				StartCoroutine (CloseBar ());
 			isUpdateOff = false;
 			UrinaryGenerateQuestionL1.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1,1,1,1f);
+			UrinaryGenerateQuestionL1.inst.prevPart.tag = "Incorrect";
 			UrinaryGenerateQuestionL1.inst.bar1underGameScene.SetActive (true);
 			UrinaryGenerateQuestionL1.inst.levelCompletePanel.SetActive (false);
 			UrinaryGenerateQuestionL1.inst.bodyParts.SetActive (true);
@@ -162,6 +163,7 @@ public class UrinarySystem : MonoBehaviour
 				StartCoroutine (CloseBar ());
 			isUpdateOff = false;
 			UrinaryGenerateQuestionL2.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1,1,1,1f);
+			UrinaryGenerateQuestionL2.inst.prevPart.tag = "Incorrect";
 			UrinaryGenerateQuestionL2.inst.bar1underGameScene.SetActive (true);
 			UrinaryGenerateQuestionL2.inst.levelCompletePanel.SetActive (false);
 			UrinaryGenerateQuestionL2.inst.bodyParts.SetActive (true);
@@ -185,6 +187,7 @@ public class UrinarySystem : MonoBehaviour
 				StartCoroutine (CloseBar ());
 			isUpdateOff = false;
 			UrinaryGenerateQuestionL3.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1,1,1,1f);
+			UrinaryGenerateQuestionL3.inst.prevPart.tag = "Incorrect";
 			UrinaryGenerateQuestionL3.inst.bar1underGameScene.SetActive (true);
 			UrinaryGenerateQuestionL3.inst.levelCompletePanel.SetActive (false);
 			UrinaryGenerateQuestionL3.inst.bodyParts.SetActive (true);

@@ -165,6 +165,7 @@ public class RespiratorySystem : MonoBehaviour {
             }
             isUpdateOff = false;
             RespiratoryGenerateQuestionL1.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
+            RespiratoryGenerateQuestionL1.inst.prevPart.tag = "Incorrect";
             RespiratoryGenerateQuestionL1.inst.bar1underGameScene.SetActive(true);
             RespiratoryGenerateQuestionL1.inst.levelCompletePanel.SetActive(false);
             RespiratoryGenerateQuestionL1.inst.bodyParts.SetActive(true);
@@ -195,6 +196,7 @@ public class RespiratorySystem : MonoBehaviour {
             }
             isUpdateOff = false;
             RespiratoryGenerateQuestionL2.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
+            RespiratoryGenerateQuestionL2.inst.prevPart.tag = "Incorrect";
             RespiratoryGenerateQuestionL2.inst.bar1underGameScene.SetActive(true);
             RespiratoryGenerateQuestionL2.inst.levelCompletePanel.SetActive(false);
             RespiratoryGenerateQuestionL2.inst.bodyParts.SetActive(true);
@@ -224,6 +226,7 @@ public class RespiratorySystem : MonoBehaviour {
             }
             isUpdateOff = false;
             RespiratoryGenerateQuestionL3.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
+            RespiratoryGenerateQuestionL3.inst.prevPart.tag = "Incorrect";
             RespiratoryGenerateQuestionL3.inst.bar1underGameScene.SetActive(true);
             RespiratoryGenerateQuestionL3.inst.levelCompletePanel.SetActive(false);
             RespiratoryGenerateQuestionL3.inst.bodyParts.SetActive(true);
@@ -254,6 +257,7 @@ public class RespiratorySystem : MonoBehaviour {
             }
             isUpdateOff = false;
             RespiratoryGenerateQuestionL4.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
+            RespiratoryGenerateQuestionL4.inst.prevPart.tag = "Incorrect";
             RespiratoryGenerateQuestionL4.inst.bar1underGameScene.SetActive(true);
             RespiratoryGenerateQuestionL4.inst.levelCompletePanel.SetActive(false);
             RespiratoryGenerateQuestionL4.inst.bodyParts.SetActive(true);
@@ -283,6 +287,7 @@ public class RespiratorySystem : MonoBehaviour {
             }
             isUpdateOff = false;
             RespiratoryGenerateQuestionL5.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
+            RespiratoryGenerateQuestionL5.inst.prevPart.tag = "Incorrect";
             RespiratoryGenerateQuestionL5.inst.bar1underGameScene.SetActive(true);
             RespiratoryGenerateQuestionL5.inst.levelCompletePanel.SetActive(false);
             RespiratoryGenerateQuestionL5.inst.bodyParts.SetActive(true);

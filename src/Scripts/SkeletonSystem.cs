@@ -241,6 +241,7 @@ public class SkeletonSystem : MonoBehaviour {
 			isUpdateOff = false;
 
 			SkeletonGenerateQuestionL1.inst.prevPart.GetComponent<SpriteRenderer>().color=new Color(1,1,1,1);
+			SkeletonGenerateQuestionL1.inst.prevPart.tag = "Incorrect";
 			SkeletonGenerateQuestionL1.inst.bar1underGameScene.SetActive(true);
 			SkeletonGenerateQuestionL1.inst.levelCompletePanel.SetActive(false);
 			SkeletonGenerateQuestionL1.inst.bodyParts.SetActive(true);
@@ -278,6 +279,7 @@ public class SkeletonSystem : MonoBehaviour {
 			isUpdateOff = false;
 
 			SkeletonGenerateQuestionL2.inst.prevPart.GetComponent<SpriteRenderer>().color=new Color(1,1,1,1);
+			SkeletonGenerateQuestionL2.inst.prevPart.tag = "Incorrect";
 			SkeletonGenerateQuestionL2.inst.bar1underGameScene.SetActive(true);
 			SkeletonGenerateQuestionL2.inst.levelCompletePanel.SetActive(false);
 			SkeletonGenerateQuestionL2.inst.bodyParts.SetActive(true);
@@ -312,6 +314,7 @@ public class SkeletonSystem : MonoBehaviour {
 			isUpdateOff = false;
 
 			SkeletonGenerateQuestionL3.inst.prevPart.GetComponent<SpriteRenderer>().color=new Color(1,1,1,1);
+			SkeletonGenerateQuestionL3.inst.prevPart.tag = "Incorrect";
 			SkeletonGenerateQuestionL3.inst.bar1underGameScene.SetActive(true);
 			SkeletonGenerateQuestionL3.inst.levelCompletePanel.SetActive(false);
 			SkeletonGenerateQuestionL3.inst.bodyParts.SetActive(true);
@@ -346,6 +349,7 @@ public class SkeletonSystem : MonoBehaviour {
 			isUpdateOff = false;
 
 			SkeletonGenerateQuestionL4.inst.prevPart.GetComponent<SpriteRenderer>().color=new Color(1,1,1,1);
+			SkeletonGenerateQuestionL4.inst.prevPart.tag = "Incorrect";
 			SkeletonGenerateQuestionL4.inst.bar1underGameScene.SetActive(true);
 			SkeletonGenerateQuestionL4.inst.levelCompletePanel.SetActive(false);
 			SkeletonGenerateQuestionL4.inst.bodyParts.SetActive(true);
@@ -379,6 +383,7 @@ public class SkeletonSystem : MonoBehaviour {
 			isUpdateOff = false;
 
 			SkeletonGenerateQuestionL5.inst.prevPart.GetComponent<SpriteRenderer>().color=new Color(1,1,1,1);
+			SkeletonGenerateQuestionL5.inst.prevPart.tag = "Incorrect";
 			SkeletonGenerateQuestionL5.inst.bar1underGameScene.SetActive(true);
 			SkeletonGenerateQuestionL5.inst.levelCompletePanel.SetActive(false);
 			SkeletonGenerateQuestionL5.inst.bodyParts.SetActive(true);

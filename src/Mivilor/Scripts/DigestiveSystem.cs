@@ -187,6 +187,7 @@ public class DigestiveSystem : MonoBehaviour
             isUpdateOff = false;
                       
             DigestiveGenerateQuestionL1.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
+            DigestiveGenerateQuestionL1.inst.prevPart.tag = "Incorrect";
             DigestiveGenerateQuestionL1.inst.bar1underGameScene.SetActive(true);
             DigestiveGenerateQuestionL1.inst.levelCompletePanel.SetActive(false);
             DigestiveGenerateQuestionL1.inst.bodyParts.SetActive(true);
@@ -218,6 +219,7 @@ public class DigestiveSystem : MonoBehaviour
             }
             isUpdateOff = false;
             DigestiveGenerateQuestionL2.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
+            DigestiveGenerateQuestionL2.inst.prevPart.tag = "Incorrect";
             DigestiveGenerateQuestionL2.inst.bar1underGameScene.SetActive(true);
             DigestiveGenerateQuestionL2.inst.levelCompletePanel.SetActive(false);
             DigestiveGenerateQuestionL2.inst.bodyParts.SetActive(true);
@@ -250,6 +252,7 @@ public class DigestiveSystem : MonoBehaviour
             }
             isUpdateOff = false;
             DigestiveGenerateQuestionL3.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
+            DigestiveGenerateQuestionL3.inst.prevPart.tag = "Incorrect";
             DigestiveGenerateQuestionL3.inst.bar1underGameScene.SetActive(true);
             DigestiveGenerateQuestionL3.inst.levelCompletePanel.SetActive(false);
             DigestiveGenerateQuestionL3.inst.bodyParts.SetActive(true);
@@ -280,6 +283,7 @@ public class DigestiveSystem : MonoBehaviour
             }
             isUpdateOff = false;
             DigestiveGenerateQuestionL4.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
+            DigestiveGenerateQuestionL4.inst.prevPart.tag = "Incorrect";
             DigestiveGenerateQuestionL4.inst.bar1underGameScene.SetActive(true);
             DigestiveGenerateQuestionL4.inst.levelCompletePanel.SetActive(false);
             DigestiveGenerateQuestionL4.inst.bodyParts.SetActive(true);

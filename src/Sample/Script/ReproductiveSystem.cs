@@ -168,6 +168,7 @@ public class ReproductiveSystem : MonoBehaviour
 			
 			isUpdateOff = false;
 			ReproductiveGenerateQuestionL1.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1,1,1,1);
+			ReproductiveGenerateQuestionL1.inst.prevPart.tag = "Incorrect";
 			ReproductiveGenerateQuestionL1.inst.bar1underGameScene.SetActive(true);
 			ReproductiveGenerateQuestionL1.inst.levelCompletePanel.SetActive(false);
 			ReproductiveGenerateQuestionL1.inst.bodyParts.SetActive(true);
@@ -194,6 +195,7 @@ public class ReproductiveSystem : MonoBehaviour
 				StartCoroutine(CloseBar());
 			isUpdateOff = false;
 			ReproductiveGenerateQuestionL2.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1,1,1,1);
+			ReproductiveGenerateQuestionL2.inst.prevPart.tag = "Incorrect";
 			ReproductiveGenerateQuestionL2.inst.bar1underGameScene.SetActive(true);
 			ReproductiveGenerateQuestionL2.inst.levelCompletePanel.SetActive(false);
 			ReproductiveGenerateQuestionL2.inst.bodyParts.SetActive(true);
@@ -221,6 +223,7 @@ public class ReproductiveSystem : MonoBehaviour
 				StartCoroutine(CloseBar());
 			isUpdateOff = false;
 			ReproductiveGenerateQuestionL3.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1,1,1,1);
+			ReproductiveGenerateQuestionL3.inst.prevPart.tag = "Incorrect";
 			ReproductiveGenerateQuestionL3.inst.bar1underGameScene.SetActive(true);
 			ReproductiveGenerateQuestionL3.inst.levelCompletePanel.SetActive(false);
 			ReproductiveGenerateQuestionL3.inst.bodyParts.SetActive(true);
@@ -248,6 +251,7 @@ public class ReproductiveSystem : MonoBehaviour
 				StartCoroutine(CloseBar());
 			isUpdateOff = false;
 			ReproductiveGenerateQuestionL4.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1,1,1,1);
+			ReproductiveGenerateQuestionL4.inst.prevPart.tag = "Incorrect";
 			ReproductiveGenerateQuestionL4.inst.bar1underGameScene.SetActive(true);
 			ReproductiveGenerateQuestionL4.inst.levelCompletePanel.SetActive(false);
 			ReproductiveGenerateQuestionL4.inst.bodyParts.SetActive(true);
@@ -275,6 +279,7 @@ public class ReproductiveSystem : MonoBehaviour
 				StartCoroutine(CloseBar());
 			isUpdateOff = false;
 			ReproductiveGenerateQuestionL5.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1,1,1,1);
+			ReproductiveGenerateQuestionL5.inst.prevPart.tag = "Incorrect";
 			ReproductiveGenerateQuestionL5.inst.bar1underGameScene.SetActive(true);
 			ReproductiveGenerateQuestionL5.inst.levelCompletePanel.SetActive(false);
 			ReproductiveGenerateQuestionL5.inst.bodyParts.SetActive(true);
@@ -302,6 +307,7 @@ public class ReproductiveSystem : MonoBehaviour
 				StartCoroutine(CloseBar());
 			isUpdateOff = false;
 			ReproductiveGenerateQuestionL6.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1,1,1,1);
+			ReproductiveGenerateQuestionL6.inst.prevPart.tag = "Incorrect";
 			ReproductiveGenerateQuestionL6.inst.bar1underGameScene.SetActive(true);
 			ReproductiveGenerateQuestionL6.inst.levelCompletePanel.SetActive(false);
 			ReproductiveGenerateQuestionL6.inst.bodyParts.SetActive(true);

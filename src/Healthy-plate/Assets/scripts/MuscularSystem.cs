@@ -194,6 +194,7 @@ public class MuscularSystem : MonoBehaviour
 			}
 			isUpdateOff = false;
 			MuscularGenerateQuestionL1.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
+			MuscularGenerateQuestionL1.inst.prevPart.tag = "Incorrect";
 			MuscularGenerateQuestionL1.inst.bar1underGameScene.SetActive(true);
 			MuscularGenerateQuestionL1.inst.levelCompletePanel.SetActive(false);
 			MuscularGenerateQuestionL1.inst.bodyParts.SetActive(true);
@@ -228,6 +229,7 @@ public class MuscularSystem : MonoBehaviour
 			}
 			isUpdateOff = false;
 			MuscularGenerateQuestionL2.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
+			MuscularGenerateQuestionL2.inst.prevPart.tag = "Incorrect";
 			MuscularGenerateQuestionL2.inst.bar1underGameScene.SetActive(true);
 			MuscularGenerateQuestionL2.inst.levelCompletePanel.SetActive(false);
 			MuscularGenerateQuestionL2.inst.bodyParts.SetActive(true);
@@ -264,6 +266,7 @@ public class MuscularSystem : MonoBehaviour
 			}
 			isUpdateOff = false;
 			MuscularGenerateQuestionL3.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
+			MuscularGenerateQuestionL3.inst.prevPart.tag = "Incorrect";
 			MuscularGenerateQuestionL3.inst.bar1underGameScene.SetActive(true);
 			MuscularGenerateQuestionL3.inst.levelCompletePanel.SetActive(false);
 			MuscularGenerateQuestionL3.inst.bodyParts.SetActive(true);
@@ -300,6 +303,7 @@ public class MuscularSystem : MonoBehaviour
 			}
 			isUpdateOff = false;
 			MuscularGenerateQuestionL4.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
+			MuscularGenerateQuestionL4.inst.prevPart.tag = "Incorrect";
 			MuscularGenerateQuestionL4.inst.bar1underGameScene.SetActive(true);
 			MuscularGenerateQuestionL4.inst.levelCompletePanel.SetActive(false);
 			MuscularGenerateQuestionL4.inst.bodyParts.SetActive(true);
@@ -337,6 +341,7 @@ public class MuscularSystem : MonoBehaviour
 			}
 			isUpdateOff = false;
 			MuscularGenerateQuestionL5.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
+			MuscularGenerateQuestionL5.inst.prevPart.tag = "Incorrect";
 			MuscularGenerateQuestionL5.inst.bar1underGameScene.SetActive(true);
 			MuscularGenerateQuestionL5.inst.levelCompletePanel.SetActive(false);
 			MuscularGenerateQuestionL5.inst.bodyParts.SetActive(true);
@@ -373,6 +378,7 @@ public class MuscularSystem : MonoBehaviour
 			}
 			isUpdateOff = false;
 			MuscularGenerateQuestionL6.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
+			MuscularGenerateQuestionL6.inst.prevPart.tag = "Incorrect";
 			MuscularGenerateQuestionL6.inst.bar1underGameScene.SetActive(true);
 			MuscularGenerateQuestionL6.inst.levelCompletePanel.SetActive(false);
 			MuscularGenerateQuestionL6.inst.bodyParts.SetActive(true);
@@ -410,6 +416,7 @@ public class MuscularSystem : MonoBehaviour
 			}
 			isUpdateOff = false;
 			MuscularGenerateQuestionL7.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
+			MuscularGenerateQuestionL7.inst.prevPart.tag = "Incorrect";
 			MuscularGenerateQuestionL7.inst.bar1underGameScene.SetActive(true);
 			MuscularGenerateQuestionL7.inst.levelCompletePanel.SetActive(false);
 			MuscularGenerateQuestionL7.inst.bodyParts.SetActive(true);
@@ -447,6 +454,7 @@ public class MuscularSystem : MonoBehaviour
 			}
 			isUpdateOff = false;
 			MuscularGenerateQuestionL8.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
+			MuscularGenerateQuestionL8.inst.prevPart.tag = "Incorrect";
 			MuscularGenerateQuestionL8.inst.bar1underGameScene.SetActive(true);
 			MuscularGenerateQuestionL8.inst.levelCompletePanel.SetActive(false);
 			MuscularGenerateQuestionL8.inst.bodyParts.SetActive(true);

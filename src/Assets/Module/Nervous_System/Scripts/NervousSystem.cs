@@ -151,6 +151,7 @@ public class NervousSystem : MonoBehaviour
             { StartCoroutine(CloseBar()); }
             isUpdateOff = false;
             NervousGenerateQuestionL1.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
+            NervousGenerateQuestionL1.inst.prevPart.tag = "Incorrect";
             NervousGenerateQuestionL1.inst.bar1underGameScene.SetActive(true);
             NervousGenerateQuestionL1.inst.levelCompletePanel.SetActive(false);
             NervousGenerateQuestionL1.inst.bodyParts.SetActive(true);
@@ -178,6 +179,7 @@ public class NervousSystem : MonoBehaviour
             { StartCoroutine(CloseBar()); }
             isUpdateOff = false;
             NervousGenerateQuestionL2.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
+            NervousGenerateQuestionL2.inst.prevPart.tag = "Incorrect";
             NervousGenerateQuestionL2.inst.bar1underGameScene.SetActive(true);
             NervousGenerateQuestionL2.inst.levelCompletePanel.SetActive(false);
             NervousGenerateQuestionL2.inst.bodyParts.SetActive(true);
@@ -206,6 +208,7 @@ public class NervousSystem : MonoBehaviour
             { StartCoroutine(CloseBar()); }
             isUpdateOff = false;
             NervousGenerateQuestionL3.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
+            NervousGenerateQuestionL3.inst.prevPart.tag = "Incorrect";
             NervousGenerateQuestionL3.inst.bar1underGameScene.SetActive(true);
             NervousGenerateQuestionL3.inst.levelCompletePanel.SetActive(false);
             NervousGenerateQuestionL3.inst.bodyParts.SetActive(true);
@@ -234,6 +237,7 @@ public class NervousSystem : MonoBehaviour
             { StartCoroutine(CloseBar()); }
             isUpdateOff = false;
             NervousGenerateQuestionL4.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
+            NervousGenerateQuestionL4.inst.prevPart.tag = "Incorrect";
             NervousGenerateQuestionL4.inst.bar1underGameScene.SetActive(true);
             NervousGenerateQuestionL4.inst.levelCompletePanel.SetActive(false);
             NervousGenerateQuestionL4.inst.bodyParts.SetActive(true);

@@ -12,12 +12,18 @@ class Player
 {
     public readonly Game Game;
 
+    /// <summary>A fresh install with only the given purchase keys set.</summary>
     public Player(params string[] purchases)
     {
         PlayerPrefs.DeleteAll();
         foreach (var key in purchases) PlayerPrefs.SetInt(key, 1);
         Game = Game.Start();
     }
+
+    Player(Game game) { Game = game; }
+
+    /// <summary>The game started again with what PlayerPrefs holds.</summary>
+    public static Player Restart() => new Player(Game.Start());
 
     public string Say(params string[] commands)
     {
@@ -41,7 +47,8 @@ class Player
     /// <summary>Answers every question of the quiz on the screen by tapping (touch) or dragging the scope (scan).</summary>
     public void AnswerAll(string verb)
     {
-        for (string part; (part = Highlighted) != ""; ) Say(verb + " " + part);
+        for (int i = 0; i < 20 && Highlighted != ""; i++) Say(verb + " " + Highlighted);
+        Assert.Equal("", Highlighted);
         Say("wait 1.5");
     }
 }

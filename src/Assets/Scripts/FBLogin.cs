@@ -169,7 +169,7 @@ public class FBLogin : MonoBehaviour
                    {
                    });
             }
-            else if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Mascular System Panel ").transform.Find("Muscular GamePlay").transform.Find("Level 1").gameObject.activeSelf)
+            else if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Mascular System Panel").transform.Find("Muscular GamePlay").transform.Find("Level 1").gameObject.activeSelf)
             {
                 FB.ShareLink(
                    fbShareURI,
@@ -180,7 +180,7 @@ public class FBLogin : MonoBehaviour
                    {
                    });
             }
-            else if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Mascular System Panel ").transform.Find("Muscular GamePlay").transform.Find("Level 2").gameObject.activeSelf)
+            else if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Mascular System Panel").transform.Find("Muscular GamePlay").transform.Find("Level 2").gameObject.activeSelf)
             {
                 FB.ShareLink(
                    fbShareURI,
@@ -191,7 +191,7 @@ public class FBLogin : MonoBehaviour
                    {
                    });
             }
-            else if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Mascular System Panel ").transform.Find("Muscular GamePlay").transform.Find("Level 3").gameObject.activeSelf)
+            else if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Mascular System Panel").transform.Find("Muscular GamePlay").transform.Find("Level 3").gameObject.activeSelf)
             {
                 FB.ShareLink(
                    fbShareURI,
@@ -202,7 +202,7 @@ public class FBLogin : MonoBehaviour
                    {
                    });
             }
-            else if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Mascular System Panel ").transform.Find("Muscular GamePlay").transform.Find("Level 4").gameObject.activeSelf)
+            else if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Mascular System Panel").transform.Find("Muscular GamePlay").transform.Find("Level 4").gameObject.activeSelf)
             {
                 FB.ShareLink(
                    fbShareURI,
@@ -213,7 +213,7 @@ public class FBLogin : MonoBehaviour
                    {
                    });
             }
-            else if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Mascular System Panel ").transform.Find("Muscular GamePlay").transform.Find("Level 5").gameObject.activeSelf)
+            else if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Mascular System Panel").transform.Find("Muscular GamePlay").transform.Find("Level 5").gameObject.activeSelf)
             {
                 FB.ShareLink(
                    fbShareURI,
@@ -224,7 +224,7 @@ public class FBLogin : MonoBehaviour
                    {
                    });
             }
-            else if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Mascular System Panel ").transform.Find("Muscular GamePlay").transform.Find("Level 6").gameObject.activeSelf)
+            else if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Mascular System Panel").transform.Find("Muscular GamePlay").transform.Find("Level 6").gameObject.activeSelf)
             {
                 FB.ShareLink(
                    fbShareURI,
@@ -235,7 +235,7 @@ public class FBLogin : MonoBehaviour
                    {
                    });
             }
-            else if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Mascular System Panel ").transform.Find("Muscular GamePlay").transform.Find("Level 7").gameObject.activeSelf)
+            else if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Mascular System Panel").transform.Find("Muscular GamePlay").transform.Find("Level 7").gameObject.activeSelf)
             {
                 FB.ShareLink(
                    fbShareURI,
@@ -246,7 +246,7 @@ public class FBLogin : MonoBehaviour
                    {
                    });
             }
-            else if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Mascular System Panel ").transform.Find("Muscular GamePlay").transform.Find("Level 8").gameObject.activeSelf)
+            else if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Mascular System Panel").transform.Find("Muscular GamePlay").transform.Find("Level 8").gameObject.activeSelf)
             {
                 FB.ShareLink(
                    fbShareURI,
@@ -257,7 +257,7 @@ public class FBLogin : MonoBehaviour
                    {
                    });
             }
-            else if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Cardio System Panel  ").transform.Find("CardioGamePlay").transform.Find("Level 1").gameObject.activeSelf)
+            else if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Cardio System Panel").transform.Find("CardioGamePlay").transform.Find("Level 1").gameObject.activeSelf)
             {
                 FB.ShareLink(
                    fbShareURI,
@@ -268,7 +268,7 @@ public class FBLogin : MonoBehaviour
                    {
                    });
             }
-            else if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Cardio System Panel  ").transform.Find("CardioGamePlay").transform.Find("Level 2").gameObject.activeSelf)
+            else if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Cardio System Panel").transform.Find("CardioGamePlay").transform.Find("Level 2").gameObject.activeSelf)
             {
                 FB.ShareLink(
                    fbShareURI,
@@ -279,7 +279,7 @@ public class FBLogin : MonoBehaviour
                    {
                    });
             }
-            else if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Cardio System Panel  ").transform.Find("CardioGamePlay").transform.Find("Level 3").gameObject.activeSelf)
+            else if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Cardio System Panel").transform.Find("CardioGamePlay").transform.Find("Level 3").gameObject.activeSelf)
             {
                 FB.ShareLink(
                    fbShareURI,
@@ -345,7 +345,7 @@ public class FBLogin : MonoBehaviour
                    {
                    });
             }
-            else if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Digestive System Panel ").transform.Find("DigestiveGamePlay").transform.Find("Level 1").gameObject.activeSelf)
+            else if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Digestive System Panel").transform.Find("DigestiveGamePlay").transform.Find("Level 1").gameObject.activeSelf)
             {
                 FB.ShareLink(
                    fbShareURI,
@@ -356,7 +356,7 @@ public class FBLogin : MonoBehaviour
                    {
                    });
             }
-            else if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Digestive System Panel ").transform.Find("DigestiveGamePlay").transform.Find("Level 2").gameObject.activeSelf)
+            else if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Digestive System Panel").transform.Find("DigestiveGamePlay").transform.Find("Level 2").gameObject.activeSelf)
             {
                 FB.ShareLink(
                    fbShareURI,
@@ -367,7 +367,7 @@ public class FBLogin : MonoBehaviour
                    {
                    });
             }
-            else if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Digestive System Panel ").transform.Find("DigestiveGamePlay").transform.Find("Level 3").gameObject.activeSelf)
+            else if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Digestive System Panel").transform.Find("DigestiveGamePlay").transform.Find("Level 3").gameObject.activeSelf)
             {
                 FB.ShareLink(
                    fbShareURI,
@@ -378,7 +378,7 @@ public class FBLogin : MonoBehaviour
                    {
                    });
             }
-            else if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Digestive System Panel ").transform.Find("DigestiveGamePlay").transform.Find("Level 4").gameObject.activeSelf)
+            else if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Digestive System Panel").transform.Find("DigestiveGamePlay").transform.Find("Level 4").gameObject.activeSelf)
             {
                 FB.ShareLink(
                    fbShareURI,
@@ -389,7 +389,7 @@ public class FBLogin : MonoBehaviour
                    {
                    });
             }
-            else if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Nervous System Panel ").transform.Find("NervousGamePlay").transform.Find("Level 1").gameObject.activeSelf)
+            else if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Nervous System Panel").transform.Find("NervousGamePlay").transform.Find("Level 1").gameObject.activeSelf)
             {
                 FB.ShareLink(
                    fbShareURI,
@@ -400,7 +400,7 @@ public class FBLogin : MonoBehaviour
                    {
                    });
             }
-            else if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Nervous System Panel ").transform.Find("NervousGamePlay").transform.Find("Level 2").gameObject.activeSelf)
+            else if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Nervous System Panel").transform.Find("NervousGamePlay").transform.Find("Level 2").gameObject.activeSelf)
             {
                 FB.ShareLink(
                    fbShareURI,
@@ -411,7 +411,7 @@ public class FBLogin : MonoBehaviour
                    {
                    });
             }
-            else if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Nervous System Panel ").transform.Find("NervousGamePlay").transform.Find("Level 3").gameObject.activeSelf)
+            else if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Nervous System Panel").transform.Find("NervousGamePlay").transform.Find("Level 3").gameObject.activeSelf)
             {
                 FB.ShareLink(
                    fbShareURI,
@@ -422,7 +422,7 @@ public class FBLogin : MonoBehaviour
                    {
                    });
             }
-            else if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Nervous System Panel ").transform.Find("NervousGamePlay").transform.Find("Level 4").gameObject.activeSelf)
+            else if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Nervous System Panel").transform.Find("NervousGamePlay").transform.Find("Level 4").gameObject.activeSelf)
             {
                 FB.ShareLink(
                    fbShareURI,
@@ -433,7 +433,7 @@ public class FBLogin : MonoBehaviour
                    {
                    });
             }
-            else if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Reproductive System Panel ").transform.Find("ReproductiveGamePlay").transform.Find("Level 1").gameObject.activeSelf)
+            else if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Reproductive System Panel").transform.Find("ReproductiveGamePlay").transform.Find("Level 1").gameObject.activeSelf)
             {
                 FB.ShareLink(
                    fbShareURI,
@@ -444,7 +444,7 @@ public class FBLogin : MonoBehaviour
                    {
                    });
             }
-            else if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Reproductive System Panel ").transform.Find("ReproductiveGamePlay").transform.Find("Level 2").gameObject.activeSelf)
+            else if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Reproductive System Panel").transform.Find("ReproductiveGamePlay").transform.Find("Level 2").gameObject.activeSelf)
             {
                 FB.ShareLink(
                    fbShareURI,
@@ -455,7 +455,7 @@ public class FBLogin : MonoBehaviour
                    {
                    });
             }
-            else if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Reproductive System Panel ").transform.Find("ReproductiveGamePlay").transform.Find("Level 3").gameObject.activeSelf)
+            else if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Reproductive System Panel").transform.Find("ReproductiveGamePlay").transform.Find("Level 3").gameObject.activeSelf)
             {
                 FB.ShareLink(
                    fbShareURI,
@@ -466,7 +466,7 @@ public class FBLogin : MonoBehaviour
                    {
                    });
             }
-            else if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Reproductive System Panel ").transform.Find("ReproductiveGamePlay").transform.Find("Level 4").gameObject.activeSelf)
+            else if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Reproductive System Panel").transform.Find("ReproductiveGamePlay").transform.Find("Level 4").gameObject.activeSelf)
             {
                 FB.ShareLink(
                    fbShareURI,
@@ -477,7 +477,7 @@ public class FBLogin : MonoBehaviour
                    {
                    });
             }
-            else if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Reproductive System Panel ").transform.Find("ReproductiveGamePlay").transform.Find("Level 5").gameObject.activeSelf)
+            else if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Reproductive System Panel").transform.Find("ReproductiveGamePlay").transform.Find("Level 5").gameObject.activeSelf)
             {
                 FB.ShareLink(
                    fbShareURI,
@@ -488,7 +488,7 @@ public class FBLogin : MonoBehaviour
                    {
                    });
             }
-            else if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Reproductive System Panel ").transform.Find("ReproductiveGamePlay").transform.Find("Level 6").gameObject.activeSelf)
+            else if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Reproductive System Panel").transform.Find("ReproductiveGamePlay").transform.Find("Level 6").gameObject.activeSelf)
             {
                 FB.ShareLink(
                    fbShareURI,

@@ -25,7 +25,7 @@ namespace Example
             return game;
         }
 
-        public GameObject Root => GameObject.Find("Canvas").transform.Find("Panel").gameObject;
+        GameObject Root => GameObject.Find("Canvas").transform.Find("Panel").gameObject;
 
         /// <summary>Runs the player's commands until quit, the end of input or Application.Quit.</summary>
         public void Run(TextReader input, TextWriter output)
@@ -122,9 +122,6 @@ namespace Example
             lines.Add("facebook: " + (Facebook.Unity.FB.IsLoggedIn ? "logged in" : "logged out"));
             return string.Join("\n", lines);
         }
-
-        /// <summary>The highlighted part of the quiz on the screen, or null.</summary>
-        public string Highlighted => Objects(Root).FirstOrDefault(g => g.activeInHierarchy && g.tag == "Correct")?.name;
 
         IEnumerable<Button> Buttons() => Objects(Root).Select(g => g.GetComponent<Button>()).Where(b => b != null);
 

@@ -19,6 +19,21 @@ public class SkeletonTests
     }
 
     [Fact]
+    public void CommandLoopAnswersMistakesAndGoesOnUntilQuit()
+    {
+        var player = new Player();
+        var output = player.Say("press nowhere", "press Bar3/Home", "tap ribs", "drag ribs", "wait soon", "jump", "press skeleton", "quit", "press Bar3/Home");
+        Assert.Contains("no button nowhere", output);
+        Assert.Contains("button Bar3/Home is not on the screen", output);
+        Assert.Contains("no part ribs on the screen", output);
+        Assert.Contains("no scope on the screen", output);
+        Assert.Contains("wait takes seconds", output);
+        Assert.Contains("unknown command", output);
+        Assert.Contains("pressed MainScreenPanel/skeleton", output);
+        Assert.DoesNotContain("pressed Bar3/Home", output);
+    }
+
+    [Fact]
     public void TouchQuizCountsRightWrongAndTimedOutAnswers()
     {
         var player = new Player();
@@ -49,6 +64,7 @@ public class SkeletonTests
         player.Say("press Level Complete panel/Scan", "wait 5.5");
         Assert.True(player.Shows("Skeleton System Panel/SkeletonGamePlay/Level 1/ScanGameScreen"));
         player.Say("tap " + player.Highlighted);
+        player.Say("drag " + Game.Systems[0].Levels[0].First(p => p != player.Highlighted));
         Assert.Equal("0", player.Text("CorrectCount"));
         player.AnswerAll("drag");
         Assert.Equal("40", player.Text("Score"));

@@ -11,24 +11,18 @@ namespace Facebook.Unity
     public delegate void FacebookDelegate<T>(T result) where T : IResult;
 
     public interface IResult { }
-    public interface ILoginResult : IResult { AccessToken AccessToken { get; } }
-    public interface IShareResult : IResult { string PostId { get; } }
+    public interface ILoginResult : IResult { }
+    public interface IShareResult : IResult { }
 
     public class AccessToken
     {
         public static AccessToken CurrentAccessToken { get; internal set; }
-        public string UserId { get; internal set; }
-        public IEnumerable<string> Permissions { get; internal set; }
     }
 
     /// <summary>Sign-in and sharing without a server: a login succeeds at once; a share is recorded.</summary>
     public static class FB
     {
-        class Result : ILoginResult, IShareResult
-        {
-            public AccessToken AccessToken { get; set; }
-            public string PostId { get; set; }
-        }
+        class Result : ILoginResult, IShareResult { }
 
         public static bool IsInitialized { get; private set; }
         public static bool IsLoggedIn => AccessToken.CurrentAccessToken != null;
@@ -45,8 +39,8 @@ namespace Facebook.Unity
 
         public static void LogInWithReadPermissions(IEnumerable<string> permissions, FacebookDelegate<ILoginResult> callback)
         {
-            AccessToken.CurrentAccessToken = new AccessToken { UserId = "player", Permissions = permissions };
-            callback?.Invoke(new Result { AccessToken = AccessToken.CurrentAccessToken });
+            AccessToken.CurrentAccessToken = new AccessToken();
+            callback?.Invoke(new Result());
         }
 
         public static void LogOut() => AccessToken.CurrentAccessToken = null;
@@ -54,7 +48,7 @@ namespace Facebook.Unity
         public static void ShareLink(Uri contentURL, string contentTitle, string contentDescription, Uri photoURL, FacebookDelegate<IShareResult> callback)
         {
             LastShare = (contentURL, contentTitle, contentDescription);
-            callback?.Invoke(new Result { PostId = Guid.NewGuid().ToString("N") });
+            callback?.Invoke(new Result());
         }
 
         /// <summary>Forgets the session and the shares, as a fresh install would.</summary>

@@ -159,7 +159,6 @@ namespace UnityEngine
         public static readonly List<Exception> Exceptions = new List<Exception>();
         public static string LastOpenedUrl { get; internal set; }
         public static bool QuitRequested { get; internal set; }
-        public static IEnumerable<GameObject> RootObjects => roots.Select(t => t.gameObject);
 
         /// <summary>Drops the scene and its pending work; PlayerPrefs and static fields stay, as in Unity.</summary>
         public static void NewScene()
@@ -371,7 +370,7 @@ namespace UnityEngine
         public static void Quit() => EngineHost.QuitRequested = true;
     }
 
-    public enum ScreenOrientation { Portrait, LandscapeLeft, AutoRotation }
+    public enum ScreenOrientation { Portrait, AutoRotation }
 
     public static class Screen
     {

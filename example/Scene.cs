@@ -86,7 +86,6 @@ namespace Example
 
         readonly List<GameObject> panels = new List<GameObject>();
         readonly Dictionary<string, Sprite> sprites = new Dictionary<string, Sprite>();
-        GameObject gameManagerObject;
 
         /// <summary>Builds the scene as Unity would find it before it loads: nothing has run yet.</summary>
         void Build()
@@ -95,7 +94,7 @@ namespace Example
             camera.AddComponent<Camera>();
             camera.transform.position = new Vector3(0, 0, -10);
 
-            gameManagerObject = new GameObject("GameManager");
+            var gameManagerObject = new GameObject("GameManager");
             var gm = gameManagerObject.AddComponent<GameManager>();
             var unlock = gameManagerObject.AddComponent<UnlockLock>();
             var fb = gameManagerObject.AddComponent<FBLogin>();

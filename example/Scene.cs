@@ -146,7 +146,7 @@ namespace Example
             var respCopy = Button(main, "resp (1)", active: false);
             Wire(respCopy, buy.buyRespiratoryPanel);
             Wire(main.transform.Find("resp").GetComponent<Button>(), inapp.resp);
-            Wire(Button(Child(panel, "Skeleton System Panel"), "level2"), gm.level2);
+            Wire(Button(panel.transform.Find("Skeleton System Panel").gameObject, "level2"), gm.level2);
 
             var scanLock = lockPopup.AddComponent<ScanLock>();
             scanLock.subCardsCategory = systemPanels.ToArray();
@@ -263,8 +263,6 @@ namespace Example
 
         static GameObject Child(GameObject parent, string name, params Type[] components)
         {
-            var existing = parent.transform.Find(name);
-            if (existing != null && components.Length == 0) return existing.gameObject;
             var child = new GameObject(name);
             child.transform.SetParent(parent.transform);
             foreach (var type in components) Add(child, type);

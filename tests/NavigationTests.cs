@@ -37,6 +37,23 @@ public class NavigationTests
     }
 
     [Fact]
+    public void LastLevelLeftWithNextIsClosed()
+    {
+        var player = new Player("BuyFull");
+        player.Say("press skeleton", "press Touch 5", "wait 5.5");
+        player.AnswerAll("tap");
+        player.Say("press Level Complete panel/Next", "press Touch 2", "wait 5.5");
+        player.AnswerAll("tap");
+        player.Say("press Level Complete panel/Share");
+        Assert.Contains("shared: I have completed the 2nd part of  Mascular System", player.Say("press Level Complete panel/Share"));
+        player.Say("press Bar3/Home", "press skeleton", "press Touch 5", "wait 5.5");
+        Assert.Equal("0", player.Text("CorrectCount"));
+        Assert.DoesNotContain(",", player.Highlighted);
+        Assert.NotEqual("", player.Highlighted);
+        Assert.False(player.Shows("Skeleton System Panel/SkeletonGamePlay/Level 5/TouchGameScreen/Level Complete panel"));
+    }
+
+    [Fact]
     public void LastUrinaryLevelReturnsHome()
     {
         var player = new Player("BuyFull");

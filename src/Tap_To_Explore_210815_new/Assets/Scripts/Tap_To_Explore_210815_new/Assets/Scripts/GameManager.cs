@@ -1129,6 +1129,7 @@ public class GameManager : MonoBehaviour
 
 	public void LastNextLevel()
 	{
+		NextLevel();
 		if (PlayerPrefs.GetInt ("BuyFull") == 1) 
 		{
 			inst.MascularClick ();
@@ -1176,6 +1177,7 @@ public class GameManager : MonoBehaviour
 
 	public void LastNextLevel2()
 	{
+		NextLevel();
 		if (PlayerPrefs.GetInt ("BuyFull") == 1) 
 		{
 			inst.CardioClick ();
@@ -1222,6 +1224,7 @@ public class GameManager : MonoBehaviour
 
 	public void LastNextLevel3()
 	{
+		NextLevel();
 		if (PlayerPrefs.GetInt ("BuyFull") == 1) 
 		{
 			inst.RespiratoryClick ();
@@ -1268,6 +1271,7 @@ public class GameManager : MonoBehaviour
 
 	public void LastNextLevel4()
 	{
+		NextLevel();
 		if (PlayerPrefs.GetInt ("BuyFull") == 1) 
 		{
 			inst.DigestiveClick ();
@@ -1314,6 +1318,7 @@ public class GameManager : MonoBehaviour
 
 	public void LastNextLevel5()
 	{
+		NextLevel();
 		if (PlayerPrefs.GetInt ("BuyFull") == 1) 
 		{
 			inst.ReproductiveClick ();
@@ -1360,6 +1365,7 @@ public class GameManager : MonoBehaviour
 
 	public void LastNextLevel6()
 	{
+		NextLevel();
 		if (PlayerPrefs.GetInt ("BuyFull") == 1) 
 		{
 			inst.NervousClick ();
@@ -1406,6 +1412,7 @@ public class GameManager : MonoBehaviour
 
 	public void LastNextLevel8()
 	{
+		NextLevel();
 		if (PlayerPrefs.GetInt ("BuyFull") == 1) 
 		{
 			inst.UrinaryClick ();
@@ -1452,6 +1459,7 @@ public class GameManager : MonoBehaviour
 
 	public void LastNextLevel7()
 	{
+		NextLevel();
 		GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Urinary System Panel").gameObject.SetActive(false);
 		GameObject.Find("Canvas").transform.Find("Panel").transform.Find("MainScreenPanel").gameObject.SetActive(true);
 

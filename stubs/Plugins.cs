@@ -26,6 +26,8 @@ namespace Facebook.Unity
 
         public static bool IsInitialized { get; private set; }
         public static bool IsLoggedIn => AccessToken.CurrentAccessToken != null;
+        /// <summary>Whether the app's activation was logged after Init (stand-in record).</summary>
+        public static bool AppActivated { get; private set; }
         /// <summary>The last link shared, with its title and text (stand-in record).</summary>
         public static (Uri link, string title, string description) LastShare { get; private set; }
 
@@ -35,7 +37,7 @@ namespace Facebook.Unity
             onInitComplete?.Invoke();
         }
 
-        public static void ActivateApp() { }
+        public static void ActivateApp() => AppActivated |= IsInitialized;
 
         public static void LogInWithReadPermissions(IEnumerable<string> permissions, FacebookDelegate<ILoginResult> callback)
         {
@@ -51,10 +53,10 @@ namespace Facebook.Unity
             callback?.Invoke(new Result());
         }
 
-        /// <summary>Forgets the session and the shares, as a fresh install would.</summary>
+        /// <summary>Forgets the session, the activation and the shares, as a fresh install would.</summary>
         public static void ResetStandIn()
         {
-            IsInitialized = false;
+            IsInitialized = AppActivated = false;
             AccessToken.CurrentAccessToken = null;
             LastShare = default;
         }

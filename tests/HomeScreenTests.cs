@@ -13,6 +13,7 @@ public class HomeScreenTests
         var player = new Player();
         Assert.Equal(ScreenOrientation.Portrait, Screen.orientation);
         Assert.False(Purchaser.completedPrices);
+        Assert.True(Facebook.Unity.FB.AppActivated);
         foreach (var b in new[] { "Bar3/BuyFull", "Bar3/Login", "Bar3/Restore" }) Assert.True(player.HasButton(b));
         foreach (var b in new[] { "Bar3/Home", "Bar3/Levels", "Bar3/Logout" }) Assert.False(player.HasButton(b));
 

@@ -77,6 +77,7 @@ public class FBLogin : MonoBehaviour
     }
     private void InitCallback()
     {
+        FB.ActivateApp();
     }
 
     public void LoginFB()

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using System.Collections;
 using UnityEngine.UI;//importing lib files
 public class CardioSystem : MonoBehaviour
 {

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using DigestiveSystemManager = GameManager;
 public class RespiratoryGenerateQuestionL1 : MonoBehaviour
 {
     public  static RespiratoryGenerateQuestionL1 inst;
@@ -62,7 +61,7 @@ public class RespiratoryGenerateQuestionL1 : MonoBehaviour
     }
     void IntitializeAllValues()
     {
-        DigestiveSystemManager.inst.ToggleBar(DigestiveSystemManager.inst.currentlyOnGamePlay);
+        GameManager.inst.ToggleBar(GameManager.inst.currentlyOnGamePlay);
         gameOver = false;
         incorrectText.text = 0.ToString();
         correctText.text = 0.ToString();

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using DigestiveSystemManager = GameManager;
 
 public class RespiratoryGenerateQuestionL2 : MonoBehaviour
 {
@@ -56,7 +55,7 @@ public class RespiratoryGenerateQuestionL2 : MonoBehaviour
     }
     void IntitializeAllValues()
     {
-        DigestiveSystemManager.inst.ToggleBar(DigestiveSystemManager.inst.currentlyOnGamePlay);
+        GameManager.inst.ToggleBar(GameManager.inst.currentlyOnGamePlay);
         gameOver = false;
         correct = 0;
         incorrect = 0;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using IEnumerator = System.Collections.IEnumerator;
 using Random = UnityEngine.Random;
 using System.Collections;
 using System;

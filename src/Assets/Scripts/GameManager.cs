@@ -136,7 +136,7 @@ public class GameManager : MonoBehaviour
 	}
 	public void ScanUnlock()
 	{
-		UnlockLock.inst1.unlockNumber(100);
+		UnlockLock.inst.unlockNumber(100);
 		scanLockImage.SetActive(false);
 	}
 	public void deneme()
@@ -165,23 +165,23 @@ public class GameManager : MonoBehaviour
 
 		if (PlayerPrefs.GetInt ("System1Lock[0]") == 1) 
 		{
-			UnlockLock.inst1.System1Lock[0].GetComponent<Image> ().sprite = ScanUnlockedSprite;
+			UnlockLock.inst.System1Lock[0].GetComponent<Image> ().sprite = ScanUnlockedSprite;
 		}
 		if (PlayerPrefs.GetInt ("System1Lock[1]") == 1) 
 		{
-			UnlockLock.inst1.System1Lock[1].GetComponent<Image> ().sprite = ScanUnlockedSprite;
+			UnlockLock.inst.System1Lock[1].GetComponent<Image> ().sprite = ScanUnlockedSprite;
 		}
 		if (PlayerPrefs.GetInt ("System1Lock[2]") == 1) 
 		{
-			UnlockLock.inst1.System1Lock[2].GetComponent<Image> ().sprite = ScanUnlockedSprite;
+			UnlockLock.inst.System1Lock[2].GetComponent<Image> ().sprite = ScanUnlockedSprite;
 		}
 		if (PlayerPrefs.GetInt ("System1Lock[3]") == 1) 
 		{
-			UnlockLock.inst1.System1Lock[3].GetComponent<Image> ().sprite = ScanUnlockedSprite;
+			UnlockLock.inst.System1Lock[3].GetComponent<Image> ().sprite = ScanUnlockedSprite;
 		}
 		if (PlayerPrefs.GetInt ("System1Lock[4]") == 1) 
 		{
-			UnlockLock.inst1.System1Lock[4].GetComponent<Image> ().sprite = ScanUnlockedSprite;
+			UnlockLock.inst.System1Lock[4].GetComponent<Image> ().sprite = ScanUnlockedSprite;
 		}
 	}
 
@@ -206,37 +206,37 @@ public class GameManager : MonoBehaviour
 
 		if (PlayerPrefs.GetInt ("System2Lock[0]") == 1) 
 		{
-			UnlockLock.inst1.System2Lock[0].GetComponent<Image> ().sprite = ScanUnlockedSprite;
+			UnlockLock.inst.System2Lock[0].GetComponent<Image> ().sprite = ScanUnlockedSprite;
 		}
 		if (PlayerPrefs.GetInt ("System2Lock[1]") == 1) 
 		{
-			UnlockLock.inst1.System2Lock[1].GetComponent<Image> ().sprite = ScanUnlockedSprite;
+			UnlockLock.inst.System2Lock[1].GetComponent<Image> ().sprite = ScanUnlockedSprite;
 		}
 		if (PlayerPrefs.GetInt ("System2Lock[2]") == 1) 
 		{
-			UnlockLock.inst1.System2Lock[2].GetComponent<Image> ().sprite = ScanUnlockedSprite;
+			UnlockLock.inst.System2Lock[2].GetComponent<Image> ().sprite = ScanUnlockedSprite;
 		}
 		if (PlayerPrefs.GetInt ("System2Lock[3]") == 1) 
 		{
-			UnlockLock.inst1.System2Lock[3].GetComponent<Image> ().sprite = ScanUnlockedSprite;
+			UnlockLock.inst.System2Lock[3].GetComponent<Image> ().sprite = ScanUnlockedSprite;
 		}
 		if (PlayerPrefs.GetInt ("System2Lock[4]") == 1) 
 		{
-			UnlockLock.inst1.System2Lock[4].GetComponent<Image> ().sprite = ScanUnlockedSprite;
+			UnlockLock.inst.System2Lock[4].GetComponent<Image> ().sprite = ScanUnlockedSprite;
 		}
 		if (PlayerPrefs.GetInt ("System2Lock[5]") == 1) 
 		{
-			UnlockLock.inst1.System2Lock[5].GetComponent<Image> ().sprite = ScanUnlockedSprite;
+			UnlockLock.inst.System2Lock[5].GetComponent<Image> ().sprite = ScanUnlockedSprite;
 		}
 
 
 		if (PlayerPrefs.GetInt ("System2Lock[6]") == 1) 
 		{
-			UnlockLock.inst1.System2Lock[6].GetComponent<Image> ().sprite = ScanUnlockedSprite;
+			UnlockLock.inst.System2Lock[6].GetComponent<Image> ().sprite = ScanUnlockedSprite;
 		}
 		if (PlayerPrefs.GetInt ("System2Lock[7]") == 1) 
 		{
-			UnlockLock.inst1.System2Lock[7].GetComponent<Image> ().sprite = ScanUnlockedSprite;
+			UnlockLock.inst.System2Lock[7].GetComponent<Image> ().sprite = ScanUnlockedSprite;
 		}
 	}
 
@@ -263,15 +263,15 @@ public class GameManager : MonoBehaviour
 
 		if (PlayerPrefs.GetInt ("System3Lock[0]") == 1) 
 		{
-			UnlockLock.inst1.System3Lock[0].GetComponent<Image> ().sprite = ScanUnlockedSprite;
+			UnlockLock.inst.System3Lock[0].GetComponent<Image> ().sprite = ScanUnlockedSprite;
 		}
 		if (PlayerPrefs.GetInt ("System3Lock[1]") == 1) 
 		{
-			UnlockLock.inst1.System3Lock[1].GetComponent<Image> ().sprite = ScanUnlockedSprite;
+			UnlockLock.inst.System3Lock[1].GetComponent<Image> ().sprite = ScanUnlockedSprite;
 		}
 		if (PlayerPrefs.GetInt ("System3Lock[2]") == 1) 
 		{
-			UnlockLock.inst1.System3Lock[2].GetComponent<Image> ().sprite = ScanUnlockedSprite;
+			UnlockLock.inst.System3Lock[2].GetComponent<Image> ().sprite = ScanUnlockedSprite;
 		}
 	}
 
@@ -298,23 +298,23 @@ public class GameManager : MonoBehaviour
 
 		if (PlayerPrefs.GetInt ("System4Lock[0]") == 1) 
 		{
-			UnlockLock.inst1.System4Lock[0].GetComponent<Image> ().sprite = ScanUnlockedSprite;
+			UnlockLock.inst.System4Lock[0].GetComponent<Image> ().sprite = ScanUnlockedSprite;
 		}
 		if (PlayerPrefs.GetInt ("System4Lock[1]") == 1) 
 		{
-			UnlockLock.inst1.System4Lock[1].GetComponent<Image> ().sprite = ScanUnlockedSprite;
+			UnlockLock.inst.System4Lock[1].GetComponent<Image> ().sprite = ScanUnlockedSprite;
 		}
 		if (PlayerPrefs.GetInt ("System4Lock[2]") == 1) 
 		{
-			UnlockLock.inst1.System4Lock[2].GetComponent<Image> ().sprite = ScanUnlockedSprite;
+			UnlockLock.inst.System4Lock[2].GetComponent<Image> ().sprite = ScanUnlockedSprite;
 		}
 		if (PlayerPrefs.GetInt ("System4Lock[3]") == 1) 
 		{
-			UnlockLock.inst1.System4Lock[3].GetComponent<Image> ().sprite = ScanUnlockedSprite;
+			UnlockLock.inst.System4Lock[3].GetComponent<Image> ().sprite = ScanUnlockedSprite;
 		}
 		if (PlayerPrefs.GetInt ("System4Lock[4]") == 1) 
 		{
-			UnlockLock.inst1.System4Lock[4].GetComponent<Image> ().sprite = ScanUnlockedSprite;
+			UnlockLock.inst.System4Lock[4].GetComponent<Image> ().sprite = ScanUnlockedSprite;
 		}
 	}
 
@@ -339,19 +339,19 @@ public class GameManager : MonoBehaviour
 
 		if (PlayerPrefs.GetInt ("System5Lock[0]") == 1) 
 		{
-			UnlockLock.inst1.System5Lock[0].GetComponent<Image> ().sprite = ScanUnlockedSprite;
+			UnlockLock.inst.System5Lock[0].GetComponent<Image> ().sprite = ScanUnlockedSprite;
 		}
 		if (PlayerPrefs.GetInt ("System5Lock[1]") == 1) 
 		{
-			UnlockLock.inst1.System5Lock[1].GetComponent<Image> ().sprite = ScanUnlockedSprite;
+			UnlockLock.inst.System5Lock[1].GetComponent<Image> ().sprite = ScanUnlockedSprite;
 		}
 		if (PlayerPrefs.GetInt ("System5Lock[2]") == 1) 
 		{
-			UnlockLock.inst1.System5Lock[2].GetComponent<Image> ().sprite = ScanUnlockedSprite;
+			UnlockLock.inst.System5Lock[2].GetComponent<Image> ().sprite = ScanUnlockedSprite;
 		}
 		if (PlayerPrefs.GetInt ("System5Lock[3]") == 1) 
 		{
-			UnlockLock.inst1.System5Lock[3].GetComponent<Image> ().sprite = ScanUnlockedSprite;
+			UnlockLock.inst.System5Lock[3].GetComponent<Image> ().sprite = ScanUnlockedSprite;
 		}
 	}
 
@@ -378,27 +378,27 @@ public class GameManager : MonoBehaviour
 
 		if (PlayerPrefs.GetInt ("System6Lock[0]") == 1) 
 		{
-			UnlockLock.inst1.System6Lock[0].GetComponent<Image> ().sprite = ScanUnlockedSprite;
+			UnlockLock.inst.System6Lock[0].GetComponent<Image> ().sprite = ScanUnlockedSprite;
 		}
 		if (PlayerPrefs.GetInt ("System6Lock[1]") == 1) 
 		{
-			UnlockLock.inst1.System6Lock[1].GetComponent<Image> ().sprite = ScanUnlockedSprite;
+			UnlockLock.inst.System6Lock[1].GetComponent<Image> ().sprite = ScanUnlockedSprite;
 		}
 		if (PlayerPrefs.GetInt ("System6Lock[2]") == 1) 
 		{
-			UnlockLock.inst1.System6Lock[2].GetComponent<Image> ().sprite = ScanUnlockedSprite;
+			UnlockLock.inst.System6Lock[2].GetComponent<Image> ().sprite = ScanUnlockedSprite;
 		}
 		if (PlayerPrefs.GetInt ("System6Lock[3]") == 1) 
 		{
-			UnlockLock.inst1.System6Lock[3].GetComponent<Image> ().sprite = ScanUnlockedSprite;
+			UnlockLock.inst.System6Lock[3].GetComponent<Image> ().sprite = ScanUnlockedSprite;
 		}
 		if (PlayerPrefs.GetInt ("System6Lock[4]") == 1) 
 		{
-			UnlockLock.inst1.System6Lock[4].GetComponent<Image> ().sprite = ScanUnlockedSprite;
+			UnlockLock.inst.System6Lock[4].GetComponent<Image> ().sprite = ScanUnlockedSprite;
 		}
 		if (PlayerPrefs.GetInt ("System6Lock[5]") == 1) 
 		{
-			UnlockLock.inst1.System6Lock[5].GetComponent<Image> ().sprite = ScanUnlockedSprite;
+			UnlockLock.inst.System6Lock[5].GetComponent<Image> ().sprite = ScanUnlockedSprite;
 		}
 	}
 	public void level2()
@@ -427,19 +427,19 @@ public class GameManager : MonoBehaviour
 
 		if (PlayerPrefs.GetInt ("System7Lock[0]") == 1) 
 		{
-			UnlockLock.inst1.System7Lock[0].GetComponent<Image> ().sprite = ScanUnlockedSprite;
+			UnlockLock.inst.System7Lock[0].GetComponent<Image> ().sprite = ScanUnlockedSprite;
 		}
 		if (PlayerPrefs.GetInt ("System7Lock[1]") == 1) 
 		{
-			UnlockLock.inst1.System7Lock[1].GetComponent<Image> ().sprite = ScanUnlockedSprite;
+			UnlockLock.inst.System7Lock[1].GetComponent<Image> ().sprite = ScanUnlockedSprite;
 		}
 		if (PlayerPrefs.GetInt ("System7Lock[2]") == 1) 
 		{
-			UnlockLock.inst1.System7Lock[2].GetComponent<Image> ().sprite = ScanUnlockedSprite;
+			UnlockLock.inst.System7Lock[2].GetComponent<Image> ().sprite = ScanUnlockedSprite;
 		}
 		if (PlayerPrefs.GetInt ("System7Lock[3]") == 1) 
 		{
-			UnlockLock.inst1.System7Lock[3].GetComponent<Image> ().sprite = ScanUnlockedSprite;
+			UnlockLock.inst.System7Lock[3].GetComponent<Image> ().sprite = ScanUnlockedSprite;
 		}
 	}
 
@@ -465,15 +465,15 @@ public class GameManager : MonoBehaviour
 
 		if (PlayerPrefs.GetInt ("System8Lock[0]") == 1) 
 		{
-			UnlockLock.inst1.System8Lock[0].GetComponent<Image> ().sprite = ScanUnlockedSprite;
+			UnlockLock.inst.System8Lock[0].GetComponent<Image> ().sprite = ScanUnlockedSprite;
 		}
 		if (PlayerPrefs.GetInt ("System8Lock[1]") == 1) 
 		{
-			UnlockLock.inst1.System8Lock[1].GetComponent<Image> ().sprite = ScanUnlockedSprite;
+			UnlockLock.inst.System8Lock[1].GetComponent<Image> ().sprite = ScanUnlockedSprite;
 		}
 		if (PlayerPrefs.GetInt ("System8Lock[2]") == 1) 
 		{
-			UnlockLock.inst1.System8Lock[2].GetComponent<Image> ().sprite = ScanUnlockedSprite;
+			UnlockLock.inst.System8Lock[2].GetComponent<Image> ().sprite = ScanUnlockedSprite;
 		}
 	}
 
@@ -488,13 +488,13 @@ public class GameManager : MonoBehaviour
 			{
 				if (checkForBack == 2) 
 				{
-					SkeletonSystem.inst2.touchButton.GetComponent<SkeletonSystem> ().enabled = false;
+					SkeletonSystem.inst.touchButton.GetComponent<SkeletonSystem> ().enabled = false;
 				}
 				else if (checkForBack == 3) 
 				{
-					SkeletonSystem.inst2.scanButton.GetComponent<SkeletonSystem> ().enabled = false;
+					SkeletonSystem.inst.scanButton.GetComponent<SkeletonSystem> ().enabled = false;
 				}
-				SkeletonSystem.inst2.Reload (SkeletonSystem.inst2.SkeletonLevel);
+				SkeletonSystem.inst.Reload (SkeletonSystem.inst.SkeletonLevel);
 			}
 			break;
 
@@ -652,13 +652,13 @@ public class GameManager : MonoBehaviour
 			{
 				if (checkForBack == 2) 
 				{
-					SkeletonSystem.inst2.touchButton.GetComponent<SkeletonSystem> ().enabled = false;
+					SkeletonSystem.inst.touchButton.GetComponent<SkeletonSystem> ().enabled = false;
 				}
 				else if (checkForBack == 3) 
 				{
-					SkeletonSystem.inst2.scanButton.GetComponent<SkeletonSystem> ().enabled = false;
+					SkeletonSystem.inst.scanButton.GetComponent<SkeletonSystem> ().enabled = false;
 				}
-				SkeletonSystem.inst2.Reload (SkeletonSystem.inst2.SkeletonLevel);
+				SkeletonSystem.inst.Reload (SkeletonSystem.inst.SkeletonLevel);
 			}
 			break;
 
@@ -808,13 +808,13 @@ public class GameManager : MonoBehaviour
 			{
 				if (checkForBack == 2) 
 				{
-					SkeletonSystem.inst2.touchButton.GetComponent<SkeletonSystem> ().enabled = false;
+					SkeletonSystem.inst.touchButton.GetComponent<SkeletonSystem> ().enabled = false;
 				}
 				else if (checkForBack == 3) 
 				{
-					SkeletonSystem.inst2.scanButton.GetComponent<SkeletonSystem> ().enabled = false;
+					SkeletonSystem.inst.scanButton.GetComponent<SkeletonSystem> ().enabled = false;
 				}
-				SkeletonSystem.inst2.Reload (SkeletonSystem.inst2.SkeletonLevel);
+				SkeletonSystem.inst.Reload (SkeletonSystem.inst.SkeletonLevel);
 			}
 			currentPanel.SetActive(false);
 

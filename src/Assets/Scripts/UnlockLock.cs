@@ -4,11 +4,11 @@ public class UnlockLock : MonoBehaviour
 {
     public static int CheckUnlock = -1;
 
-    public static UnlockLock inst1;
+    public static UnlockLock inst;
     private void Awake()
     {
         Resources.UnloadUnusedAssets();
-        inst1 = this;
+        inst = this;
     }
     private void Start()
     {

@@ -154,7 +154,7 @@ public class MuscularGenerateQuestionL8 : MonoBehaviour
         if (randomQuestion.Count > 0)
         {
             sliderQuestion.value = 0;
-            randomElement = UnityEngine.Random.Range(0, randomQuestion.Count);
+            randomElement = Random.Range(0, randomQuestion.Count);
             question.text = randomQuestion[randomElement];
             switch (randomQuestion[randomElement])
             {

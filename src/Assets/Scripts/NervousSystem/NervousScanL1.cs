@@ -30,7 +30,7 @@ public class NervousScanL1 : MonoBehaviour
                            correctText.text = (++correct).ToString();
                            NervousGenerateQuestionL1.inst.prevPart.tag = "Incorrect";
                            NervousGenerateQuestionL1.inst.prevPart.GetComponent<Animator>().Stop();
-                           NervousGenerateQuestionL1.inst.prevPart.GetComponent<SpriteRenderer>().color = new UnityEngine.Color(1f, 1f, 1f, 1f);
+                           NervousGenerateQuestionL1.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
                            correctPopup.SetActive(true);
                            Invoke("PopupClose", 1f);
                            NervousGenerateQuestionL1.inst.GenerateQuestion();

@@ -29,7 +29,7 @@ public class NervousScanL2 : MonoBehaviour
                     correctText.text = (++correct).ToString();
                     NervousGenerateQuestionL2.inst.prevPart.tag = "Incorrect";
                     NervousGenerateQuestionL2.inst.prevPart.GetComponent<Animator>().Stop();
-                    NervousGenerateQuestionL2.inst.prevPart.GetComponent<SpriteRenderer>().color = new UnityEngine.Color(1f, 1f, 1f, 1f);
+                    NervousGenerateQuestionL2.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
                     correctPopup.SetActive(true);
                     Invoke("PopupClose", 1f);
                     NervousGenerateQuestionL2.inst.GenerateQuestion();

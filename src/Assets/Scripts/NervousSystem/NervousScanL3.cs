@@ -29,7 +29,7 @@ public class NervousScanL3 : MonoBehaviour
                     correctText.text = (++correct).ToString();
                     NervousGenerateQuestionL3.inst.prevPart.tag = "Incorrect";
                     NervousGenerateQuestionL3.inst.prevPart.GetComponent<Animator>().Stop();
-                    NervousGenerateQuestionL3.inst.prevPart.GetComponent<SpriteRenderer>().color = new UnityEngine.Color(1f, 1f, 1f, 1f);
+                    NervousGenerateQuestionL3.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
                     correctPopup.SetActive(true);
                     Invoke("PopupClose", 1f);
                     NervousGenerateQuestionL3.inst.GenerateQuestion();

@@ -29,7 +29,7 @@ public class NervousScanL4 : MonoBehaviour
                     correctText.text = (++correct).ToString();
                     NervousGenerateQuestionL4.inst.prevPart.tag = "Incorrect";
                     NervousGenerateQuestionL4.inst.prevPart.GetComponent<Animator>().Stop();
-                    NervousGenerateQuestionL4.inst.prevPart.GetComponent<SpriteRenderer>().color = new UnityEngine.Color(1f, 1f, 1f, 1f);
+                    NervousGenerateQuestionL4.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
                     correctPopup.SetActive(true);
                     Invoke("PopupClose", 1f);
                     NervousGenerateQuestionL4.inst.GenerateQuestion();

@@ -153,7 +153,7 @@ public class SkeletonGenerateQuestionL1 : MonoBehaviour
         if (randomQuestion.Count > 0)
         {
             sliderQuestion.value = 0;
-            randomElement = UnityEngine.Random.Range(0, randomQuestion.Count);
+            randomElement = Random.Range(0, randomQuestion.Count);
             question.text = randomQuestion[randomElement];
             switch (randomQuestion[randomElement])
             {

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine.UI;
 public class SkeletonSystem : MonoBehaviour {
-	public static SkeletonSystem inst2;
+	public static SkeletonSystem inst;
 
 	public Slider slider;
 	public GameObject SkeletonLevel; 
@@ -48,7 +48,7 @@ public class SkeletonSystem : MonoBehaviour {
 
         isReload = false;
 
-		inst2 = this;
+		inst = this;
 		GameManager.flag = 1;
 
 		Debug.Log(SkeletonLevelInfo.name + " " + SkeletonLevel.name + " " + skeletonGamePlay.name);

@@ -98,7 +98,6 @@ public class FBLogin : MonoBehaviour
             .transform.Find("Bar3").transform.Find("Login").gameObject.SetActive(false);
             GameObject.Find("Canvas").transform.Find("Panel")
            .transform.Find("Bar3").transform.Find("Logout").gameObject.SetActive(true);
-            AccessToken token = AccessToken.CurrentAccessToken;
         }
     }
     public void LogoutFB()

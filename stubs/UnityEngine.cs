@@ -140,6 +140,9 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time) =>
             EngineHost.invokes.Add((this, methodName, EngineHost.now + time));
+
+        public void CancelInvoke(string methodName) =>
+            EngineHost.invokes.RemoveAll(i => i.target == this && i.method == methodName);
     }
 
     public static class EngineHost

@@ -21,6 +21,9 @@ public class LevelTests
     public void EveryLevelPlaysInTouchMode(int system, int level)
     {
         var player = OpenLevel(system, level);
+        player.Say("tap " + player.Highlighted, "wait 0.5");
+        player.Say("tap " + player.Highlighted, "wait 0.6");
+        Assert.Contains("popups: CorrectPopup", player.Show());
         player.AnswerAll("tap");
         int count = Game.Systems[system].Levels[level - 1].Length;
         Assert.Equal((5 * count).ToString(), player.Text("Score"));
@@ -34,8 +37,13 @@ public class LevelTests
         player.AnswerAll("tap");
         player.Say("press Level Complete panel/Scan", "wait 5.5");
         Assert.True(player.Shows(Game.Systems[system].Panel + "/" + Game.Systems[system].GamePlay + "/Level " + level + "/ScanGameScreen"));
+        while (player.Text("IncorrectCount") == "0") player.Say("wait 0.1");
+        player.Say("drag " + player.Highlighted, "wait 0.3");
+        player.Say("drag " + player.Highlighted, "wait 0.5");
+        Assert.Equal("2", player.Text("CorrectCount"));
+        Assert.Contains("popups: CorrectPopup", player.Show());
         player.AnswerAll("drag");
-        int count = Game.Systems[system].Levels[level - 1].Length;
+        int count = Game.Systems[system].Levels[level - 1].Length - 1;
         Assert.Equal((5 * count).ToString(), player.Text("Score"));
         Assert.Equal(count.ToString(), player.Text("Correct"));
     }

@@ -91,6 +91,7 @@ public class CardioGenerateQuestionL1 : MonoBehaviour
                     timeupPopup.SetActive(true);
                     prevPart.GetComponent<Animator>().Stop();
                     prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
+                    CancelInvoke("PopupClose");
                     Invoke("PopupClose", 1f);
                     GenerateQuestion();
 
@@ -111,6 +112,7 @@ public class CardioGenerateQuestionL1 : MonoBehaviour
                         prevPart.GetComponent<Animator>().Stop();
                         prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
                         correctPopup.SetActive(true);
+                        CancelInvoke("PopupClose");
                         Invoke("PopupClose", 1f);
                         GenerateQuestion();
                     }
@@ -120,6 +122,7 @@ public class CardioGenerateQuestionL1 : MonoBehaviour
                         prevPart.GetComponent<Animator>().Stop();
                         prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
                         incorrectPopup.SetActive(true);
+                        CancelInvoke("PopupClose");
                         Invoke("PopupClose", 1f);
                         GenerateQuestion();
                         incorrectText.text = (incorrect += 1).ToString();

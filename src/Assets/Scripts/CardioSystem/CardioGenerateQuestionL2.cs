@@ -86,6 +86,7 @@ public class CardioGenerateQuestionL2 : MonoBehaviour
                     timeupPopup.SetActive(true);
                     prevPart.GetComponent<Animator>().Stop();
                     prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
+                    CancelInvoke("PopupClose");
                     Invoke("PopupClose", 1f);
                     GenerateQuestion();
 
@@ -106,6 +107,7 @@ public class CardioGenerateQuestionL2 : MonoBehaviour
                         prevPart.GetComponent<Animator>().Stop();
                         prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
                         correctPopup.SetActive(true);
+                        CancelInvoke("PopupClose");
                         Invoke("PopupClose", 1f);
                         GenerateQuestion();
                     }
@@ -115,6 +117,7 @@ public class CardioGenerateQuestionL2 : MonoBehaviour
                         prevPart.GetComponent<Animator>().Stop();
                         prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
                         incorrectPopup.SetActive(true);
+                        CancelInvoke("PopupClose");
                         Invoke("PopupClose", 1f);
                         GenerateQuestion();
                         incorrectText.text = (incorrect += 1).ToString();

@@ -110,6 +110,7 @@ public class CardioGenerateQuestionL3 : MonoBehaviour
                     timeupPopup.SetActive(true);
                     prevPart.GetComponent<Animator>().Stop();
                     prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
+                    CancelInvoke("PopupClose");
                     Invoke("PopupClose", 1f);
                     GenerateQuestion();
 
@@ -130,6 +131,7 @@ public class CardioGenerateQuestionL3 : MonoBehaviour
                         prevPart.GetComponent<Animator>().Stop();
                         prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
                         correctPopup.SetActive(true);
+                        CancelInvoke("PopupClose");
                         Invoke("PopupClose", 1f);
                         GenerateQuestion();
                     }
@@ -139,6 +141,7 @@ public class CardioGenerateQuestionL3 : MonoBehaviour
                         prevPart.GetComponent<Animator>().Stop();
                         prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
                         incorrectPopup.SetActive(true);
+                        CancelInvoke("PopupClose");
                         Invoke("PopupClose", 1f);
                         GenerateQuestion();
                         incorrectText.text = (incorrect += 1).ToString();

@@ -42,6 +42,8 @@ public class CardioScanL1 : MonoBehaviour {
                             CardioGenerateQuestionL1.inst.prevPart.GetComponent<Animator>().Stop();
                             CardioGenerateQuestionL1.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
                             correctPopup.SetActive(true);
+                            CancelInvoke("PopupClose");
+                            CardioGenerateQuestionL1.inst.CancelInvoke("PopupClose");
                             Invoke("PopupClose", 1f);
                             CardioGenerateQuestionL1.inst.GenerateQuestion();
                         }

@@ -43,6 +43,8 @@ public class CardioScanL2 : MonoBehaviour
                             CardioGenerateQuestionL2.inst.prevPart.GetComponent<Animator>().Stop();
                             CardioGenerateQuestionL2.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
                             correctPopup.SetActive(true);
+                            CancelInvoke("PopupClose");
+                            CardioGenerateQuestionL2.inst.CancelInvoke("PopupClose");
                             Invoke("PopupClose", 1f);
                             CardioGenerateQuestionL2.inst.GenerateQuestion();
                         }

@@ -43,6 +43,8 @@ public class CardioScanL3 : MonoBehaviour
                             CardioGenerateQuestionL3.inst.prevPart.GetComponent<Animator>().Stop();
                             CardioGenerateQuestionL3.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
                             correctPopup.SetActive(true);
+                            CancelInvoke("PopupClose");
+                            CardioGenerateQuestionL3.inst.CancelInvoke("PopupClose");
                             Invoke("PopupClose", 1f);
                             CardioGenerateQuestionL3.inst.GenerateQuestion();
                         }

@@ -117,6 +117,7 @@ public class DigestiveGenerateQuestionL1 : MonoBehaviour
                 timeupPopup.SetActive(true);
                 prevPart.GetComponent<Animator>().Stop();
                 prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
+                CancelInvoke("PopupClose");
                 Invoke("PopupClose", 1);
                 GenerateQuestion();
             }
@@ -134,6 +135,7 @@ public class DigestiveGenerateQuestionL1 : MonoBehaviour
                         prevPart.GetComponent<Animator>().Stop();
                         prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
                         correctPopup.SetActive(true);
+                        CancelInvoke("PopupClose");
                         Invoke("PopupClose", 1);
                         GenerateQuestion();
                     }
@@ -143,6 +145,7 @@ public class DigestiveGenerateQuestionL1 : MonoBehaviour
                         prevPart.GetComponent<Animator>().Stop();
                         prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
                         incorrectPopup.SetActive(true);
+                        CancelInvoke("PopupClose");
                         Invoke("PopupClose", 1);
                         GenerateQuestion();
                         incorrectText.text = (incorrect += 1).ToString();

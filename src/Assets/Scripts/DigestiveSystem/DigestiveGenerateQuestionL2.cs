@@ -110,6 +110,7 @@ public class DigestiveGenerateQuestionL2 : MonoBehaviour
                 timeupPopup.SetActive(true);
                 prevPart.GetComponent<Animator>().Stop();
                 prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
+                CancelInvoke("PopupClose");
                 Invoke("PopupClose", 1);
                 GenerateQuestion();
             }
@@ -127,6 +128,7 @@ public class DigestiveGenerateQuestionL2 : MonoBehaviour
                         prevPart.GetComponent<Animator>().Stop();
                         prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
                         correctPopup.SetActive(true);
+                        CancelInvoke("PopupClose");
                         Invoke("PopupClose", 1);
                         GenerateQuestion();
                     }
@@ -136,6 +138,7 @@ public class DigestiveGenerateQuestionL2 : MonoBehaviour
                         prevPart.GetComponent<Animator>().Stop();
                         prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
                         incorrectPopup.SetActive(true);
+                        CancelInvoke("PopupClose");
                         Invoke("PopupClose", 1);
                         GenerateQuestion();
                         incorrectText.text = (incorrect += 1).ToString();

@@ -87,6 +87,7 @@ public class DigestiveGenerateQuestionL3 : MonoBehaviour
                 timeupPopup.SetActive(true);
                 prevPart.GetComponent<Animator>().Stop();
                 prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
+                CancelInvoke("PopupClose");
                 Invoke("PopupClose", 1f);
                 GenerateQuestion();
 
@@ -109,6 +110,7 @@ public class DigestiveGenerateQuestionL3 : MonoBehaviour
                             prevPart.GetComponent<Animator>().Stop();
                             prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
                             correctPopup.SetActive(true);
+                            CancelInvoke("PopupClose");
                             Invoke("PopupClose", 1f);
                             GenerateQuestion();
 
@@ -120,6 +122,7 @@ public class DigestiveGenerateQuestionL3 : MonoBehaviour
                             prevPart.GetComponent<Animator>().Stop();
                             prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
                             incorrectPopup.SetActive(true);
+                            CancelInvoke("PopupClose");
                             Invoke("PopupClose", 1f);
                             GenerateQuestion();
                             incorrectText.text = (incorrect = incorrect + 1).ToString();

@@ -116,6 +116,7 @@ public class DigestiveGenerateQuestionL4 : MonoBehaviour
                 timeupPopup.SetActive(true);
                 prevPart.GetComponent<Animator>().Stop();
                 prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
+                CancelInvoke("PopupClose");
                 Invoke("PopupClose", 1f);
                 GenerateQuestion();
 
@@ -138,6 +139,7 @@ public class DigestiveGenerateQuestionL4 : MonoBehaviour
                             prevPart.GetComponent<Animator>().Stop();
                             prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
                             correctPopup.SetActive(true);
+                            CancelInvoke("PopupClose");
                             Invoke("PopupClose", 1f);
                             GenerateQuestion();
 
@@ -149,6 +151,7 @@ public class DigestiveGenerateQuestionL4 : MonoBehaviour
                             prevPart.GetComponent<Animator>().Stop();
                             prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
                             incorrectPopup.SetActive(true);
+                            CancelInvoke("PopupClose");
                             Invoke("PopupClose", 1f);
                             GenerateQuestion();
                             incorrectText.text = (incorrect = incorrect + 1).ToString();

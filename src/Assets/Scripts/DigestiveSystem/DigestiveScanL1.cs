@@ -40,6 +40,8 @@ public class DigestiveScanL1 : MonoBehaviour
                                 DigestiveGenerateQuestionL1.inst.prevPart.GetComponent<Animator>().Stop();
                                 DigestiveGenerateQuestionL1.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
                                 correctPopup.SetActive(true);
+                                CancelInvoke("PopupClose");
+                                DigestiveGenerateQuestionL1.inst.CancelInvoke("PopupClose");
                                 Invoke("PopupClose", 1f);
                                 DigestiveGenerateQuestionL1.inst.GenerateQuestion();
                             }

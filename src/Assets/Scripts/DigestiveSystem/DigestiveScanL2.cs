@@ -40,6 +40,8 @@ public class DigestiveScanL2 : MonoBehaviour
                                 DigestiveGenerateQuestionL2.inst.prevPart.GetComponent<Animator>().Stop();
                                 DigestiveGenerateQuestionL2.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
                                 correctPopup.SetActive(true);
+                                CancelInvoke("PopupClose");
+                                DigestiveGenerateQuestionL2.inst.CancelInvoke("PopupClose");
                                 Invoke("PopupClose", 1f);
                                 DigestiveGenerateQuestionL2.inst.GenerateQuestion();
                             }

@@ -40,6 +40,8 @@ public class DigestiveScanL3 : MonoBehaviour
                                 DigestiveGenerateQuestionL3.inst.prevPart.GetComponent<Animator>().Stop();
                                 DigestiveGenerateQuestionL3.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
                                 correctPopup.SetActive(true);
+                                CancelInvoke("PopupClose");
+                                DigestiveGenerateQuestionL3.inst.CancelInvoke("PopupClose");
                                 Invoke("PopupClose", 1f);
                                 DigestiveGenerateQuestionL3.inst.GenerateQuestion();
                             }

@@ -40,6 +40,8 @@ public class DigestiveScanL4 : MonoBehaviour
                                 DigestiveGenerateQuestionL4.inst.prevPart.GetComponent<Animator>().Stop();
                                 DigestiveGenerateQuestionL4.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
                                 correctPopup.SetActive(true);
+                                CancelInvoke("PopupClose");
+                                DigestiveGenerateQuestionL4.inst.CancelInvoke("PopupClose");
                                 Invoke("PopupClose", 1f);
                                 DigestiveGenerateQuestionL4.inst.GenerateQuestion();
                             }

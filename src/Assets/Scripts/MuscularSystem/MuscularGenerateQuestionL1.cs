@@ -64,6 +64,7 @@ public class MuscularGenerateQuestionL1 : MonoBehaviour {
                     timeupPopup.SetActive(true);
                     prevPart.GetComponent<Animator>().Stop();
                     prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
+                    CancelInvoke("PopupClose");
                     Invoke("PopupClose", 1f);
                     GenerateQuestion();
                 }
@@ -79,6 +80,7 @@ public class MuscularGenerateQuestionL1 : MonoBehaviour {
                             prevPart.GetComponent<Animator>().Stop();
                             prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
                             correctPopup.SetActive(true);
+                            CancelInvoke("PopupClose");
                             Invoke("PopupClose", 1f);
                             GenerateQuestion();
                         }
@@ -87,6 +89,7 @@ public class MuscularGenerateQuestionL1 : MonoBehaviour {
                             prevPart.GetComponent<Animator>().Stop();
                             prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
                             incorrectPopup.SetActive(true);
+                            CancelInvoke("PopupClose");
                             Invoke("PopupClose", 1f);
                             GenerateQuestion();
                             incorrectText.text = (incorrect += 1).ToString();

@@ -65,6 +65,7 @@ public class MuscularGenerateQuestionL3 : MonoBehaviour {
                     timeupPopup.SetActive(true);
                     prevPart.GetComponent<Animator>().Stop();
                     prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
+                    CancelInvoke("PopupClose");
                     Invoke("PopupClose", 1f);
                     GenerateQuestion();
                 }
@@ -80,6 +81,7 @@ public class MuscularGenerateQuestionL3 : MonoBehaviour {
                             prevPart.GetComponent<Animator>().Stop();
                             prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
                             correctPopup.SetActive(true);
+                            CancelInvoke("PopupClose");
                             Invoke("PopupClose", 1f);
                             GenerateQuestion();
                         }
@@ -88,6 +90,7 @@ public class MuscularGenerateQuestionL3 : MonoBehaviour {
                             prevPart.GetComponent<Animator>().Stop();
                             prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
                             incorrectPopup.SetActive(true);
+                            CancelInvoke("PopupClose");
                             Invoke("PopupClose", 1f);
                             GenerateQuestion();
                             incorrectText.text = (incorrect += 1).ToString();

@@ -109,6 +109,7 @@ public class MuscularGenerateQuestionL4 : MonoBehaviour
                 timeupPopup.SetActive(true);
                 prevPart.GetComponent<Animator>().Stop();
                 prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
+                CancelInvoke("PopupClose");
                 Invoke("PopupClose", 1f);
                 GenerateQuestion();
 
@@ -127,6 +128,7 @@ public class MuscularGenerateQuestionL4 : MonoBehaviour
                         prevPart.GetComponent<Animator>().Stop();
                         prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
                         correctPopup.SetActive(true);
+                        CancelInvoke("PopupClose");
                         Invoke("PopupClose", 1f);
                         GenerateQuestion();
                     }
@@ -136,6 +138,7 @@ public class MuscularGenerateQuestionL4 : MonoBehaviour
                         prevPart.GetComponent<Animator>().Stop();
                         prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
                         incorrectPopup.SetActive(true);
+                        CancelInvoke("PopupClose");
                         Invoke("PopupClose", 1f);
                         GenerateQuestion();
                         incorrectText.text = (incorrect += 1).ToString();

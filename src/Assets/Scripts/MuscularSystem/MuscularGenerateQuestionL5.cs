@@ -106,6 +106,7 @@ public class MuscularGenerateQuestionL5 : MonoBehaviour
                 timeupPopup.SetActive(true);
                 prevPart.GetComponent<Animator>().Stop();
                 prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
+                CancelInvoke("PopupClose");
                 Invoke("PopupClose", 1f);
                 GenerateQuestion();
             }
@@ -123,6 +124,7 @@ public class MuscularGenerateQuestionL5 : MonoBehaviour
                         prevPart.GetComponent<Animator>().Stop();
                         prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
                         correctPopup.SetActive(true);
+                        CancelInvoke("PopupClose");
                         Invoke("PopupClose", 1f);
                         GenerateQuestion();
                     }
@@ -132,6 +134,7 @@ public class MuscularGenerateQuestionL5 : MonoBehaviour
                         prevPart.GetComponent<Animator>().Stop();
                         prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
                         incorrectPopup.SetActive(true);
+                        CancelInvoke("PopupClose");
                         Invoke("PopupClose", 1f);
                         GenerateQuestion();
                         incorrectText.text = (incorrect += 1).ToString();

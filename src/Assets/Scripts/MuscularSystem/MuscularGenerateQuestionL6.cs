@@ -108,6 +108,7 @@ public class MuscularGenerateQuestionL6 : MonoBehaviour
                 timeupPopup.SetActive(true);
                 prevPart.GetComponent<Animator>().Stop();
                 prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
+                CancelInvoke("PopupClose");
                 Invoke("PopupClose", 1f);
                 GenerateQuestion();
             }
@@ -125,6 +126,7 @@ public class MuscularGenerateQuestionL6 : MonoBehaviour
                         prevPart.GetComponent<Animator>().Stop();
                         prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
                         correctPopup.SetActive(true);
+                        CancelInvoke("PopupClose");
                         Invoke("PopupClose", 1f);
                         GenerateQuestion();
                     }
@@ -134,6 +136,7 @@ public class MuscularGenerateQuestionL6 : MonoBehaviour
                         prevPart.GetComponent<Animator>().Stop();
                         prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
                         incorrectPopup.SetActive(true);
+                        CancelInvoke("PopupClose");
                         Invoke("PopupClose", 1f);
                         GenerateQuestion();
                         incorrectText.text = (incorrect += 1).ToString();

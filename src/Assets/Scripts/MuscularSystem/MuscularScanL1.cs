@@ -42,6 +42,8 @@ public class MuscularScanL1 : MonoBehaviour {
 							MuscularGenerateQuestionL1.inst.prevPart.GetComponent<Animator>().Stop();
 							MuscularGenerateQuestionL1.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(255, 255, 255, 100);
 							correctPopup.SetActive(true);
+							CancelInvoke("PopupClose");
+							MuscularGenerateQuestionL1.inst.CancelInvoke("PopupClose");
 							Invoke("PopupClose", 1f);
 							MuscularGenerateQuestionL1.inst.GenerateQuestion();
 						}

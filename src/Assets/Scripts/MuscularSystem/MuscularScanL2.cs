@@ -32,6 +32,8 @@ public class MuscularScanL2 : MonoBehaviour
                     MuscularGenerateQuestionL2.inst.prevPart.GetComponent<Animator>().Stop();
                     MuscularGenerateQuestionL2.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
                     correctPopup.SetActive(true);
+                    CancelInvoke("PopupClose");
+                    MuscularGenerateQuestionL2.inst.CancelInvoke("PopupClose");
                     Invoke("PopupClose", 1f);
                     MuscularGenerateQuestionL2.inst.GenerateQuestion();
                 }

@@ -32,6 +32,8 @@ public class MuscularScanL3 : MonoBehaviour
                     MuscularGenerateQuestionL3.inst.prevPart.GetComponent<Animator>().Stop();
                     MuscularGenerateQuestionL3.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
                     correctPopup.SetActive(true);
+                    CancelInvoke("PopupClose");
+                    MuscularGenerateQuestionL3.inst.CancelInvoke("PopupClose");
                     Invoke("PopupClose", 1f);
                     MuscularGenerateQuestionL3.inst.GenerateQuestion();
                 }

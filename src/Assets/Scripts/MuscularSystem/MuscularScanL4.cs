@@ -42,6 +42,8 @@ public class MuscularScanL4 : MonoBehaviour
 							MuscularGenerateQuestionL4.inst.prevPart.GetComponent<Animator>().Stop();
 							MuscularGenerateQuestionL4.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
 							correctPopup.SetActive(true);
+							CancelInvoke("PopupClose");
+							MuscularGenerateQuestionL4.inst.CancelInvoke("PopupClose");
 							Invoke("PopupClose", 1f);
 							MuscularGenerateQuestionL4.inst.GenerateQuestion();
 						}

@@ -42,6 +42,8 @@ public class MuscularScanL5 : MonoBehaviour
 							MuscularGenerateQuestionL5.inst.prevPart.GetComponent<Animator>().Stop();
 							MuscularGenerateQuestionL5.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
 							correctPopup.SetActive(true);
+							CancelInvoke("PopupClose");
+							MuscularGenerateQuestionL5.inst.CancelInvoke("PopupClose");
 							Invoke("PopupClose", 1f);
 							MuscularGenerateQuestionL5.inst.GenerateQuestion();
 						}

@@ -42,6 +42,8 @@ public class MuscularScanL6 : MonoBehaviour
 							MuscularGenerateQuestionL6.inst.prevPart.GetComponent<Animator>().Stop();
 							MuscularGenerateQuestionL6.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
 							correctPopup.SetActive(true);
+							CancelInvoke("PopupClose");
+							MuscularGenerateQuestionL6.inst.CancelInvoke("PopupClose");
 							Invoke("PopupClose", 1f);
 							MuscularGenerateQuestionL6.inst.GenerateQuestion();
 						}

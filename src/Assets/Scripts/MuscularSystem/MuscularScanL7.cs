@@ -42,6 +42,8 @@ public class MuscularScanL7 : MonoBehaviour
 							MuscularGenerateQuestionL7.inst.prevPart.GetComponent<Animator>().Stop();
 							MuscularGenerateQuestionL7.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
 							correctPopup.SetActive(true);
+							CancelInvoke("PopupClose");
+							MuscularGenerateQuestionL7.inst.CancelInvoke("PopupClose");
 							Invoke("PopupClose", 1f);
 							MuscularGenerateQuestionL7.inst.GenerateQuestion();
 						}

@@ -42,6 +42,8 @@ public class MuscularScanL8 : MonoBehaviour
 							MuscularGenerateQuestionL8.inst.prevPart.GetComponent<Animator>().Stop();
 							MuscularGenerateQuestionL8.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
 							correctPopup.SetActive(true);
+							CancelInvoke("PopupClose");
+							MuscularGenerateQuestionL8.inst.CancelInvoke("PopupClose");
 							Invoke("PopupClose", 1f);
 							MuscularGenerateQuestionL8.inst.GenerateQuestion();
 						}

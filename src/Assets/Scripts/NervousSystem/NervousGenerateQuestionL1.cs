@@ -113,6 +113,7 @@ public class NervousGenerateQuestionL1 : MonoBehaviour
                     timeupPopup.SetActive(true);
                     prevPart.GetComponent<Animator>().Stop();
                     prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
+                    CancelInvoke("PopupClose");
                     Invoke("PopupClose", 1f);
                     GenerateQuestion();
                 }
@@ -135,6 +136,7 @@ public class NervousGenerateQuestionL1 : MonoBehaviour
                             prevPart.GetComponent<Animator>().Stop();
                             prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
                             correctPopup.SetActive(true);
+                            CancelInvoke("PopupClose");
                             Invoke("PopupClose", 1f);
                             GenerateQuestion();
                         }
@@ -145,6 +147,7 @@ public class NervousGenerateQuestionL1 : MonoBehaviour
                             prevPart.GetComponent<Animator>().Stop();
                             prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
                             incorrectPopup.SetActive(true);
+                            CancelInvoke("PopupClose");
                             Invoke("PopupClose", 1f);
                             GenerateQuestion();
                             incorrectText.text = (++incorrect).ToString();

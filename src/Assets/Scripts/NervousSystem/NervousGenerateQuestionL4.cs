@@ -87,6 +87,7 @@ public class NervousGenerateQuestionL4 : MonoBehaviour
                     timeupPopup.SetActive(true);
                     prevPart.GetComponent<Animator>().Stop();
                     prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
+                    CancelInvoke("PopupClose");
                     Invoke("PopupClose", 1f);
                     GenerateQuestion();
                 }
@@ -108,6 +109,7 @@ public class NervousGenerateQuestionL4 : MonoBehaviour
                             prevPart.GetComponent<Animator>().Stop();
                             prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
                             correctPopup.SetActive(true);
+                            CancelInvoke("PopupClose");
                             Invoke("PopupClose", 1f);
                             GenerateQuestion();
                         }
@@ -119,6 +121,7 @@ public class NervousGenerateQuestionL4 : MonoBehaviour
                                 prevPart.GetComponent<Animator>().Stop();
                                 prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
                                 incorrectPopup.SetActive(true);
+                                CancelInvoke("PopupClose");
                                 Invoke("PopupClose", 1f);
                                 GenerateQuestion();
                                 incorrectText.text = (++incorrect).ToString();

@@ -32,6 +32,8 @@ public class NervousScanL1 : MonoBehaviour
                            NervousGenerateQuestionL1.inst.prevPart.GetComponent<Animator>().Stop();
                            NervousGenerateQuestionL1.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
                            correctPopup.SetActive(true);
+                           CancelInvoke("PopupClose");
+                           NervousGenerateQuestionL1.inst.CancelInvoke("PopupClose");
                            Invoke("PopupClose", 1f);
                            NervousGenerateQuestionL1.inst.GenerateQuestion();
                    }

@@ -31,6 +31,8 @@ public class NervousScanL2 : MonoBehaviour
                     NervousGenerateQuestionL2.inst.prevPart.GetComponent<Animator>().Stop();
                     NervousGenerateQuestionL2.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
                     correctPopup.SetActive(true);
+                    CancelInvoke("PopupClose");
+                    NervousGenerateQuestionL2.inst.CancelInvoke("PopupClose");
                     Invoke("PopupClose", 1f);
                     NervousGenerateQuestionL2.inst.GenerateQuestion();
 

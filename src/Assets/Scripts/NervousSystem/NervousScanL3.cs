@@ -31,6 +31,8 @@ public class NervousScanL3 : MonoBehaviour
                     NervousGenerateQuestionL3.inst.prevPart.GetComponent<Animator>().Stop();
                     NervousGenerateQuestionL3.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
                     correctPopup.SetActive(true);
+                    CancelInvoke("PopupClose");
+                    NervousGenerateQuestionL3.inst.CancelInvoke("PopupClose");
                     Invoke("PopupClose", 1f);
                     NervousGenerateQuestionL3.inst.GenerateQuestion();
 

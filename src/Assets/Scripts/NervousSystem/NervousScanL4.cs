@@ -31,6 +31,8 @@ public class NervousScanL4 : MonoBehaviour
                     NervousGenerateQuestionL4.inst.prevPart.GetComponent<Animator>().Stop();
                     NervousGenerateQuestionL4.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
                     correctPopup.SetActive(true);
+                    CancelInvoke("PopupClose");
+                    NervousGenerateQuestionL4.inst.CancelInvoke("PopupClose");
                     Invoke("PopupClose", 1f);
                     NervousGenerateQuestionL4.inst.GenerateQuestion();
 

@@ -75,6 +75,7 @@ public class ReproductiveGenerateQuestionL1 : MonoBehaviour
 				timeupPopup.SetActive (true);
                 prevPart.GetComponent<Animator>().Stop();
                 prevPart.GetComponent<SpriteRenderer>().color = new Color(1,1,1,1);
+                CancelInvoke ("PopupClose");
                 Invoke ("PopupClose", 1f);
 				GenerateQuestion ();
 			}
@@ -90,6 +91,7 @@ public class ReproductiveGenerateQuestionL1 : MonoBehaviour
                         prevPart.GetComponent<Animator>().Stop();
                         prevPart.GetComponent<SpriteRenderer>().color = new Color(1,1,1,1);
                         correctPopup.SetActive (true);
+						CancelInvoke ("PopupClose");
 						Invoke ("PopupClose", 1f);
 						GenerateQuestion ();
 					} else if (hit.collider.gameObject.tag == "Incorrect") {
@@ -97,6 +99,7 @@ public class ReproductiveGenerateQuestionL1 : MonoBehaviour
                         prevPart.GetComponent<Animator>().Stop();
                         prevPart.GetComponent<SpriteRenderer>().color = new Color(1,1,1,1);
                         incorrectPopup.SetActive (true);
+						CancelInvoke ("PopupClose");
 						Invoke ("PopupClose", 1f);
 						GenerateQuestion ();
 						incorrectText.text = (++incorrect).ToString ();

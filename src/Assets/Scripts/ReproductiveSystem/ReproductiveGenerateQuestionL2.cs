@@ -72,6 +72,7 @@ public class ReproductiveGenerateQuestionL2 : MonoBehaviour
 				timeupPopup.SetActive (true);
                 prevPart.GetComponent<Animator>().Stop();
                 prevPart.GetComponent<SpriteRenderer>().color = new Color(1,1,1,1);
+                CancelInvoke ("PopupClose");
                 Invoke ("PopupClose", 1f);
 				GenerateQuestion ();
 			}
@@ -87,6 +88,7 @@ public class ReproductiveGenerateQuestionL2 : MonoBehaviour
                         prevPart.GetComponent<Animator>().Stop();
                         prevPart.GetComponent<SpriteRenderer>().color = new Color(1,1,1,1);
                         correctPopup.SetActive (true);
+						CancelInvoke ("PopupClose");
 						Invoke ("PopupClose", 1f);
 						GenerateQuestion ();
 					} else if (hit.collider.gameObject.tag == "Incorrect") {
@@ -94,6 +96,7 @@ public class ReproductiveGenerateQuestionL2 : MonoBehaviour
                         prevPart.GetComponent<Animator>().Stop();
                         prevPart.GetComponent<SpriteRenderer>().color = new Color(1,1,1,1);
                         incorrectPopup.SetActive (true);
+						CancelInvoke ("PopupClose");
 						Invoke ("PopupClose", 1f);
 						GenerateQuestion ();
 						incorrectText.text = (++incorrect).ToString ();

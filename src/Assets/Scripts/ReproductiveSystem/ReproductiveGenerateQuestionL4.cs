@@ -97,6 +97,7 @@ public class ReproductiveGenerateQuestionL4 : MonoBehaviour {
 				timeupPopup.SetActive(true);
 				prevPart.GetComponent<Animator>().Stop();
 				prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
+				CancelInvoke("PopupClose");
 				Invoke("PopupClose", 1f);
 				GenerateQuestion();
 			}
@@ -117,6 +118,7 @@ public class ReproductiveGenerateQuestionL4 : MonoBehaviour {
 						prevPart.GetComponent<Animator>().Stop();
 						prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
 						correctPopup.SetActive(true);
+						CancelInvoke("PopupClose");
 						Invoke("PopupClose", 1f);
 						GenerateQuestion();
 					}
@@ -126,6 +128,7 @@ public class ReproductiveGenerateQuestionL4 : MonoBehaviour {
 						prevPart.GetComponent<Animator>().Stop();
 						prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
 						incorrectPopup.SetActive(true);
+						CancelInvoke("PopupClose");
 						Invoke("PopupClose", 1f);
 						GenerateQuestion();
 						incorrectText.text = (++incorrect).ToString();

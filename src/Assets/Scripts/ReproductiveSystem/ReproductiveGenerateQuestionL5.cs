@@ -95,6 +95,7 @@ public class ReproductiveGenerateQuestionL5 : MonoBehaviour {
 				timeupPopup.SetActive(true);
 				prevPart.GetComponent<Animator>().Stop();
 				prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
+				CancelInvoke("PopupClose");
 				Invoke("PopupClose", 1f);
 				GenerateQuestion();
 			}
@@ -115,6 +116,7 @@ public class ReproductiveGenerateQuestionL5 : MonoBehaviour {
 						prevPart.GetComponent<Animator>().Stop();
 						prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
 						correctPopup.SetActive(true);
+						CancelInvoke("PopupClose");
 						Invoke("PopupClose", 1f);
 						GenerateQuestion();
 					}
@@ -124,6 +126,7 @@ public class ReproductiveGenerateQuestionL5 : MonoBehaviour {
 						prevPart.GetComponent<Animator>().Stop();
 						prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
 						incorrectPopup.SetActive(true);
+						CancelInvoke("PopupClose");
 						Invoke("PopupClose", 1f);
 						GenerateQuestion();
 						incorrectText.text = (++incorrect).ToString();

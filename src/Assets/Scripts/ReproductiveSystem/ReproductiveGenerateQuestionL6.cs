@@ -104,6 +104,7 @@ public class ReproductiveGenerateQuestionL6 : MonoBehaviour {
 				timeupPopup.SetActive(true);
 				prevPart.GetComponent<Animator>().Stop();
 				prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
+				CancelInvoke("PopupClose");
 				Invoke("PopupClose", 1f);
 				GenerateQuestion();
 			}
@@ -124,6 +125,7 @@ public class ReproductiveGenerateQuestionL6 : MonoBehaviour {
 						prevPart.GetComponent<Animator>().Stop();
 						prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
 						correctPopup.SetActive(true);
+						CancelInvoke("PopupClose");
 						Invoke("PopupClose", 1f);
 						GenerateQuestion();
 					}
@@ -133,6 +135,7 @@ public class ReproductiveGenerateQuestionL6 : MonoBehaviour {
 						prevPart.GetComponent<Animator>().Stop();
 						prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
 						incorrectPopup.SetActive(true);
+						CancelInvoke("PopupClose");
 						Invoke("PopupClose", 1f);
 						GenerateQuestion();
 						incorrectText.text = (++incorrect).ToString();

@@ -42,6 +42,8 @@ public class ReproductiveScanL1 : MonoBehaviour {
 					ReproductiveGenerateQuestionL1.inst.prevPart.GetComponent<Animator> ().Stop ();
 					ReproductiveGenerateQuestionL1.inst.prevPart.GetComponent<SpriteRenderer> ().color = new Color (1f, 1f, 1f, 1f);
 					correctPopup.SetActive (true);
+					CancelInvoke ("PopupClose");
+					ReproductiveGenerateQuestionL1.inst.CancelInvoke ("PopupClose");
 					Invoke ("PopupClose", 1f);
 					ReproductiveGenerateQuestionL1.inst.GenerateQuestion ();
 				}

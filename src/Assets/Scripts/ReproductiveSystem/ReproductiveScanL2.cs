@@ -36,6 +36,8 @@ public class ReproductiveScanL2 : MonoBehaviour {
 								ReproductiveGenerateQuestionL2.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
 
 								correctPopup.SetActive(true);
+								CancelInvoke("PopupClose");
+								ReproductiveGenerateQuestionL2.inst.CancelInvoke("PopupClose");
 								Invoke("PopupClose", 1);
 								ReproductiveGenerateQuestionL2.inst.GenerateQuestion();
 							} 

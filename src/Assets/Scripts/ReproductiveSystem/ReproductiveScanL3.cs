@@ -36,6 +36,8 @@ public class ReproductiveScanL3 : MonoBehaviour {
 								ReproductiveGenerateQuestionL3.inst.prevPart.GetComponent<SpriteRenderer>().color=new Color(1,1,1,1);
 
 								correctPopup.SetActive(true);
+								CancelInvoke("PopupClose");
+								ReproductiveGenerateQuestionL3.inst.CancelInvoke("PopupClose");
 								Invoke("PopupClose", 1);
 								ReproductiveGenerateQuestionL3.inst.GenerateQuestion();
 							} 

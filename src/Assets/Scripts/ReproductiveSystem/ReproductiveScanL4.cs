@@ -36,6 +36,8 @@ public class ReproductiveScanL4 : MonoBehaviour {
 								ReproductiveGenerateQuestionL4.inst.prevPart.GetComponent<SpriteRenderer>().color=new Color(1,1,1,1);
 
 								correctPopup.SetActive(true);
+								CancelInvoke("PopupClose");
+								ReproductiveGenerateQuestionL4.inst.CancelInvoke("PopupClose");
 								Invoke("PopupClose", 1);
 								ReproductiveGenerateQuestionL4.inst.GenerateQuestion();
 							} 

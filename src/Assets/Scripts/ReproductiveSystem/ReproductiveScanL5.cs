@@ -36,6 +36,8 @@ public class ReproductiveScanL5 : MonoBehaviour {
 								ReproductiveGenerateQuestionL5.inst.prevPart.GetComponent<SpriteRenderer>().color=new Color(1,1,1,1);
 
 								correctPopup.SetActive(true);
+								CancelInvoke("PopupClose");
+								ReproductiveGenerateQuestionL5.inst.CancelInvoke("PopupClose");
 								Invoke("PopupClose", 1);
 								ReproductiveGenerateQuestionL5.inst.GenerateQuestion();
 							} 

@@ -36,6 +36,8 @@ public class ReproductiveScanL6 : MonoBehaviour {
 								ReproductiveGenerateQuestionL6.inst.prevPart.GetComponent<SpriteRenderer>().color=new Color(1,1,1,1);
 
 								correctPopup.SetActive(true);
+								CancelInvoke("PopupClose");
+								ReproductiveGenerateQuestionL6.inst.CancelInvoke("PopupClose");
 								Invoke("PopupClose", 1);
 								ReproductiveGenerateQuestionL6.inst.GenerateQuestion();
 							} 

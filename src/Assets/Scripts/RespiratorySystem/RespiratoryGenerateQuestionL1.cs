@@ -92,6 +92,7 @@ public class RespiratoryGenerateQuestionL1 : MonoBehaviour
                     timeupPopup.SetActive(true);
                     prevPart.GetComponent<Animator>().Stop();
                     prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
+                    CancelInvoke("PopupClose");
                     Invoke("PopupClose", 1f);
                     GenerateQuestion();
                 }
@@ -114,6 +115,7 @@ public class RespiratoryGenerateQuestionL1 : MonoBehaviour
 
                         correctPopup.SetActive(true);
 
+                        CancelInvoke("PopupClose");
                         Invoke("PopupClose", 1f);
 
                         GenerateQuestion();
@@ -127,6 +129,7 @@ public class RespiratoryGenerateQuestionL1 : MonoBehaviour
 
                         incorrectPopup.SetActive(true);
 
+                        CancelInvoke("PopupClose");
                         Invoke("PopupClose", 1f);
 
                         GenerateQuestion();

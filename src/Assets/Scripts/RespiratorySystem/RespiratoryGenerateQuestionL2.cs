@@ -88,6 +88,7 @@ public class RespiratoryGenerateQuestionL2 : MonoBehaviour
                     timeupPopup.SetActive(true);
                     prevPart.GetComponent<Animator>().Stop();
                     prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
+                    CancelInvoke("PopupClose");
                     Invoke("PopupClose", 1f);
                     GenerateQuestion();
                 }
@@ -110,6 +111,7 @@ public class RespiratoryGenerateQuestionL2 : MonoBehaviour
 
                         correctPopup.SetActive(true);
 
+                        CancelInvoke("PopupClose");
                         Invoke("PopupClose", 1f);
 
                         GenerateQuestion();
@@ -123,6 +125,7 @@ public class RespiratoryGenerateQuestionL2 : MonoBehaviour
 
                         incorrectPopup.SetActive(true);
 
+                        CancelInvoke("PopupClose");
                         Invoke("PopupClose", 1f);
 
                         GenerateQuestion();

@@ -113,6 +113,7 @@ public class RespiratoryGenerateQuestionL3 : MonoBehaviour
                     prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
 
 
+                    CancelInvoke("PopupClose");
                     Invoke("PopupClose", 1);
                     GenerateQuestion();
                 }
@@ -136,6 +137,7 @@ public class RespiratoryGenerateQuestionL3 : MonoBehaviour
                             prevPart.GetComponent<Animator>().Stop();
                             prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
                             correctPopup.SetActive(true);
+                            CancelInvoke("PopupClose");
                             Invoke("PopupClose", 1);
                             GenerateQuestion();
                         }
@@ -145,6 +147,7 @@ public class RespiratoryGenerateQuestionL3 : MonoBehaviour
                             prevPart.GetComponent<Animator>().Stop();
                             prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
                             incorrectPopup.SetActive(true);
+                            CancelInvoke("PopupClose");
                             Invoke("PopupClose", 1);
                             GenerateQuestion();
                             incorrectText.text = (++incorrect).ToString();

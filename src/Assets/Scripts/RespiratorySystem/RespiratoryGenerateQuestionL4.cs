@@ -104,6 +104,7 @@ public class RespiratoryGenerateQuestionL4 : MonoBehaviour
                     prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
 
 
+                    CancelInvoke("PopupClose");
                     Invoke("PopupClose", 1);
                     GenerateQuestion();
                 }
@@ -127,6 +128,7 @@ public class RespiratoryGenerateQuestionL4 : MonoBehaviour
                             prevPart.GetComponent<Animator>().Stop();
                             prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
                             correctPopup.SetActive(true);
+                            CancelInvoke("PopupClose");
                             Invoke("PopupClose", 1);
                             GenerateQuestion();
                         }
@@ -136,6 +138,7 @@ public class RespiratoryGenerateQuestionL4 : MonoBehaviour
                             prevPart.GetComponent<Animator>().Stop();
                             prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
                             incorrectPopup.SetActive(true);
+                            CancelInvoke("PopupClose");
                             Invoke("PopupClose", 1);
                             GenerateQuestion();
                             incorrectText.text = (++incorrect).ToString();

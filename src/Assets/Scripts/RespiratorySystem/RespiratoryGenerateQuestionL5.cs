@@ -87,6 +87,7 @@ public class RespiratoryGenerateQuestionL5 : MonoBehaviour
                     timeupPopup.SetActive(true);
                     prevPart.GetComponent<Animator>().Stop();
                     prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
+                    CancelInvoke("PopupClose");
                     Invoke("PopupClose", 1);
                     GenerateQuestion();
                 }
@@ -107,6 +108,7 @@ public class RespiratoryGenerateQuestionL5 : MonoBehaviour
                             prevPart.GetComponent<Animator>().Stop();
                             prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
                             correctPopup.SetActive(true);
+                            CancelInvoke("PopupClose");
                             Invoke("PopupClose", 1);
                             GenerateQuestion();
                         }
@@ -116,6 +118,7 @@ public class RespiratoryGenerateQuestionL5 : MonoBehaviour
                             prevPart.GetComponent<Animator>().Stop();
                             prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
                             incorrectPopup.SetActive(true);
+                            CancelInvoke("PopupClose");
                             Invoke("PopupClose", 1);
                             GenerateQuestion();
                             incorrectText.text = (++incorrect).ToString();

@@ -34,6 +34,8 @@ public class RespiratoryScanL1 : MonoBehaviour {
                                 RespiratoryGenerateQuestionL1.inst.prevPart.GetComponent<Animator>().Stop();
                                 RespiratoryGenerateQuestionL1.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
                                 correctPopup.SetActive(true);
+                                CancelInvoke("PopupClose");
+                                RespiratoryGenerateQuestionL1.inst.CancelInvoke("PopupClose");
                                 Invoke("PopupClose", 1);
                                 RespiratoryGenerateQuestionL1.inst.GenerateQuestion();
                             }

@@ -35,6 +35,8 @@ public class RespiratoryScanL2 : MonoBehaviour
                                 RespiratoryGenerateQuestionL2.inst.prevPart.GetComponent<Animator>().Stop();
                                 RespiratoryGenerateQuestionL2.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
                                 correctPopup.SetActive(true);
+                                CancelInvoke("PopupClose");
+                                RespiratoryGenerateQuestionL2.inst.CancelInvoke("PopupClose");
                                 Invoke("PopupClose", 1);
                                 RespiratoryGenerateQuestionL2.inst.GenerateQuestion();
                             }

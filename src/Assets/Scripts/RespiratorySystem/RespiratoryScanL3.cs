@@ -35,6 +35,8 @@ public class RespiratoryScanL3 : MonoBehaviour
                                 RespiratoryGenerateQuestionL3.inst.prevPart.GetComponent<Animator>().Stop();
                                 RespiratoryGenerateQuestionL3.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
                                 correctPopup.SetActive(true);
+                                CancelInvoke("PopupClose");
+                                RespiratoryGenerateQuestionL3.inst.CancelInvoke("PopupClose");
                                 Invoke("PopupClose", 1);
                                 RespiratoryGenerateQuestionL3.inst.GenerateQuestion();
                             }

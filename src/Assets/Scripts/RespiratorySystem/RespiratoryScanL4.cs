@@ -35,6 +35,8 @@ public class RespiratoryScanL4 : MonoBehaviour
                                 RespiratoryGenerateQuestionL4.inst.prevPart.GetComponent<Animator>().Stop();
                                 RespiratoryGenerateQuestionL4.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
                                 correctPopup.SetActive(true);
+                                CancelInvoke("PopupClose");
+                                RespiratoryGenerateQuestionL4.inst.CancelInvoke("PopupClose");
                                 Invoke("PopupClose", 1);
                                 RespiratoryGenerateQuestionL4.inst.GenerateQuestion();
                             }

@@ -35,6 +35,8 @@ public class RespiratoryScanL5 : MonoBehaviour
                                 RespiratoryGenerateQuestionL5.inst.prevPart.GetComponent<Animator>().Stop();
                                 RespiratoryGenerateQuestionL5.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
                                 correctPopup.SetActive(true);
+                                CancelInvoke("PopupClose");
+                                RespiratoryGenerateQuestionL5.inst.CancelInvoke("PopupClose");
                                 Invoke("PopupClose", 1);
                                 RespiratoryGenerateQuestionL5.inst.GenerateQuestion();
                             }

@@ -41,6 +41,8 @@ public class SkeletonScanL1 : MonoBehaviour {
                                 SkeletonGenerateQuestionL1.inst.prevPart.GetComponent<Animator>().Stop();
                                 SkeletonGenerateQuestionL1.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
                                 correctPopup.SetActive(true);
+                                CancelInvoke("PopupClose");
+                                SkeletonGenerateQuestionL1.inst.CancelInvoke("PopupClose");
                                 Invoke("PopupClose", 1f);
                                 SkeletonGenerateQuestionL1.inst.GenerateQuestion();
                                 check = false;

@@ -42,6 +42,8 @@ public class SkeletonScanL2 : MonoBehaviour {
                                 SkeletonGenerateQuestionL2.inst.prevPart.GetComponent<Animator>().Stop();
                                 SkeletonGenerateQuestionL2.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
                                 correctPopup.SetActive(true);
+                                CancelInvoke("PopupClose");
+                                SkeletonGenerateQuestionL2.inst.CancelInvoke("PopupClose");
                                 Invoke("PopupClose", 1f);
                                 SkeletonGenerateQuestionL2.inst.GenerateQuestion();
 

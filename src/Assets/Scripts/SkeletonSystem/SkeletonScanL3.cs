@@ -42,6 +42,8 @@ public class SkeletonScanL3 : MonoBehaviour {
                                 SkeletonGenerateQuestionL3.inst.prevPart.GetComponent<Animator>().Stop();
                                 SkeletonGenerateQuestionL3.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
                                 correctPopup.SetActive(true);
+                                CancelInvoke("PopupClose");
+                                SkeletonGenerateQuestionL3.inst.CancelInvoke("PopupClose");
                                 Invoke("PopupClose", 1f);
                                 SkeletonGenerateQuestionL3.inst.GenerateQuestion();
 

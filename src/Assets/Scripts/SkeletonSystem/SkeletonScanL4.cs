@@ -42,6 +42,8 @@ public class SkeletonScanL4 : MonoBehaviour {
                                 SkeletonGenerateQuestionL4.inst.prevPart.GetComponent<Animator>().Stop();
                                 SkeletonGenerateQuestionL4.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
                                 correctPopup.SetActive(true);
+                                CancelInvoke("PopupClose");
+                                SkeletonGenerateQuestionL4.inst.CancelInvoke("PopupClose");
                                 Invoke("PopupClose", 1f);
                                 SkeletonGenerateQuestionL4.inst.GenerateQuestion();
                            

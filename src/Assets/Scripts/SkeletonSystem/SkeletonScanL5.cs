@@ -43,6 +43,8 @@ public class SkeletonScanL5 : MonoBehaviour {
                                 SkeletonGenerateQuestionL5.inst.prevPart.GetComponent<Animator>().Stop();
                                 SkeletonGenerateQuestionL5.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
                                 correctPopup.SetActive(true);
+                                CancelInvoke("PopupClose");
+                                SkeletonGenerateQuestionL5.inst.CancelInvoke("PopupClose");
                                 Invoke("PopupClose", 1f);
                                 SkeletonGenerateQuestionL5.inst.GenerateQuestion();
 

@@ -94,6 +94,7 @@ public class UrinaryGenerateQuestionL2 : MonoBehaviour
                 timeupPopup.SetActive(true);
                 prevPart.GetComponent<Animator>().Stop();
                 prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
+                CancelInvoke("PopupClose");
                 Invoke("PopupClose", 1);
 
                 GenerateQuestion();
@@ -114,6 +115,7 @@ public class UrinaryGenerateQuestionL2 : MonoBehaviour
                             prevPart.GetComponent<Animator>().Stop();
                             prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
                             correctPopup.SetActive(true);
+                            CancelInvoke("PopupClose");
                             Invoke("PopupClose", 1);
                             GenerateQuestion();
 
@@ -124,6 +126,7 @@ public class UrinaryGenerateQuestionL2 : MonoBehaviour
                             prevPart.GetComponent<Animator>().Stop();
                             prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
                             incorrectPopup.SetActive(true);
+                            CancelInvoke("PopupClose");
                             Invoke("PopupClose", 1);
                             GenerateQuestion();
                             incorrectText.text = (incorrect += 1).ToString();

@@ -103,6 +103,7 @@ public class UrinaryGenerateQuestionL3 : MonoBehaviour {
                     timeupPopup.SetActive(true);
                     prevPart.GetComponent<Animator>().Stop();
                     prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
+                    CancelInvoke("PopupClose");
                     Invoke("PopupClose", 1);
 
                     GenerateQuestion();
@@ -123,6 +124,7 @@ public class UrinaryGenerateQuestionL3 : MonoBehaviour {
                             prevPart.GetComponent<Animator>().Stop();
                             prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
                             correctPopup.SetActive(true);
+                            CancelInvoke("PopupClose");
                             Invoke("PopupClose", 1);
                             GenerateQuestion();
                             
@@ -133,6 +135,7 @@ public class UrinaryGenerateQuestionL3 : MonoBehaviour {
                             prevPart.GetComponent<Animator>().Stop();
                             prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
                             incorrectPopup.SetActive(true);
+                            CancelInvoke("PopupClose");
                             Invoke("PopupClose", 1);
                             GenerateQuestion();
                             incorrectText.text = (incorrect += 1).ToString();

@@ -36,6 +36,8 @@ public class UrinaryScanL1 : MonoBehaviour {
                             UrinaryGenerateQuestionL1.inst.prevPart.GetComponent<Animator>().Stop();
                             UrinaryGenerateQuestionL1.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
                             correctPopup.SetActive(true);
+                            CancelInvoke("PopupClose");
+                            UrinaryGenerateQuestionL1.inst.CancelInvoke("PopupClose");
                             Invoke("PopupClose", 1);
                             UrinaryGenerateQuestionL1.inst.GenerateQuestion();
 

@@ -37,6 +37,8 @@ public class UrinaryScanL2 : MonoBehaviour {
                             UrinaryGenerateQuestionL2.inst.prevPart.GetComponent<Animator>().Stop();
                             UrinaryGenerateQuestionL2.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
                             correctPopup.SetActive(true);
+                            CancelInvoke("PopupClose");
+                            UrinaryGenerateQuestionL2.inst.CancelInvoke("PopupClose");
                             Invoke("PopupClose", 1);
                             UrinaryGenerateQuestionL2.inst.GenerateQuestion();
 

@@ -37,6 +37,8 @@ public class UrinaryScanL3 : MonoBehaviour {
                             UrinaryGenerateQuestionL3.inst.prevPart.GetComponent<Animator>().Stop();
                             UrinaryGenerateQuestionL3.inst.prevPart.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
                             correctPopup.SetActive(true);
+                            CancelInvoke("PopupClose");
+                            UrinaryGenerateQuestionL3.inst.CancelInvoke("PopupClose");
                             Invoke("PopupClose", 1);
                             UrinaryGenerateQuestionL3.inst.GenerateQuestion();
 

@@ -37,6 +37,8 @@ public class LevelTests
         player.AnswerAll("tap");
         player.Say("press Level Complete panel/Scan", "wait 5.5");
         Assert.True(player.Shows(Game.Systems[system].Panel + "/" + Game.Systems[system].GamePlay + "/Level " + level + "/ScanGameScreen"));
+        player.Say("drag " + Game.Systems[system].Levels[level - 1].First(p => p != player.Highlighted), "tap " + player.Highlighted);
+        Assert.Equal("0", player.Text("CorrectCount"));
         while (player.Text("IncorrectCount") == "0") player.Say("wait 0.1");
         player.Say("drag " + player.Highlighted, "wait 0.3");
         player.Say("drag " + player.Highlighted, "wait 0.5");

@@ -49,6 +49,7 @@ public class CardioScanL1 : MonoBehaviour {
                         }
 
                     }
+                    check = false;
                 }
             }
         }

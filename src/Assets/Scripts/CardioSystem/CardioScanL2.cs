@@ -49,6 +49,7 @@ public class CardioScanL2 : MonoBehaviour
                             CardioGenerateQuestionL2.inst.GenerateQuestion();
                         }
                     }
+                    check = false;
                 }
             }
         }

@@ -49,6 +49,7 @@ public class CardioScanL3 : MonoBehaviour
                             CardioGenerateQuestionL3.inst.GenerateQuestion();
                         }
                     }
+                    check = false;
                 }
             }
         }

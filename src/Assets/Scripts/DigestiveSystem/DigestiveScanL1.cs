@@ -46,6 +46,7 @@ public class DigestiveScanL1 : MonoBehaviour
                                 DigestiveGenerateQuestionL1.inst.GenerateQuestion();
                             }
                         }
+                        check = false;
                     }
                 }
             }

@@ -46,6 +46,7 @@ public class DigestiveScanL2 : MonoBehaviour
                                 DigestiveGenerateQuestionL2.inst.GenerateQuestion();
                             }
                         }
+                        check = false;
                     }
                 }
             }

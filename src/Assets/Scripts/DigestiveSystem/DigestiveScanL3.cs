@@ -46,6 +46,7 @@ public class DigestiveScanL3 : MonoBehaviour
                                 DigestiveGenerateQuestionL3.inst.GenerateQuestion();
                             }
                         }
+                        check = false;
                     }
                 }
             }

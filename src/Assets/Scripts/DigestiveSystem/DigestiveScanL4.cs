@@ -46,6 +46,7 @@ public class DigestiveScanL4 : MonoBehaviour
                                 DigestiveGenerateQuestionL4.inst.GenerateQuestion();
                             }
                         }
+                        check = false;
                     }
                 }
             }

@@ -48,6 +48,7 @@ public class MuscularScanL1 : MonoBehaviour {
 							MuscularGenerateQuestionL1.inst.GenerateQuestion();
 						}
 					}
+					check = false;
 
 				}
 			}

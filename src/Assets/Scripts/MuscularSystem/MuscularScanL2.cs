@@ -38,6 +38,7 @@ public class MuscularScanL2 : MonoBehaviour
                     MuscularGenerateQuestionL2.inst.GenerateQuestion();
                 }
             }
+            check = false;
         }
     }
 

@@ -38,6 +38,7 @@ public class MuscularScanL3 : MonoBehaviour
                     MuscularGenerateQuestionL3.inst.GenerateQuestion();
                 }
             }
+            check = false;
         }
     }
 

@@ -47,6 +47,7 @@ public class MuscularScanL4 : MonoBehaviour
 							Invoke("PopupClose", 1f);
 							MuscularGenerateQuestionL4.inst.GenerateQuestion();
 						}
+					check = false;
 				}
 			}
 		}

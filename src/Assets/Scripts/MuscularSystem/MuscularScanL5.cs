@@ -47,6 +47,7 @@ public class MuscularScanL5 : MonoBehaviour
 							Invoke("PopupClose", 1f);
 							MuscularGenerateQuestionL5.inst.GenerateQuestion();
 						}
+					check = false;
 				}
 			}
 		}

@@ -47,6 +47,7 @@ public class MuscularScanL6 : MonoBehaviour
 							Invoke("PopupClose", 1f);
 							MuscularGenerateQuestionL6.inst.GenerateQuestion();
 						}
+					check = false;
 				}
 			}
 		}

@@ -47,6 +47,7 @@ public class MuscularScanL7 : MonoBehaviour
 							Invoke("PopupClose", 1f);
 							MuscularGenerateQuestionL7.inst.GenerateQuestion();
 						}
+					check = false;
 				}
 			}
 		}

@@ -47,6 +47,7 @@ public class MuscularScanL8 : MonoBehaviour
 							Invoke("PopupClose", 1f);
 							MuscularGenerateQuestionL8.inst.GenerateQuestion();
 						}
+					check = false;
 				}
 			}
 		}

@@ -38,6 +38,7 @@ public class NervousScanL1 : MonoBehaviour
                            NervousGenerateQuestionL1.inst.GenerateQuestion();
                    }
                }
+               check = false;
            
         }
 

@@ -38,6 +38,7 @@ public class NervousScanL2 : MonoBehaviour
 
                 }
             }
+            check = false;
 
         }
 

@@ -38,6 +38,7 @@ public class NervousScanL3 : MonoBehaviour
 
                 }
             }
+            check = false;
            
         }
 

@@ -38,6 +38,7 @@ public class NervousScanL4 : MonoBehaviour
 
                 }
             }
+            check = false;
             
         }
 

@@ -49,6 +49,7 @@ public class ReproductiveScanL1 : MonoBehaviour {
 				}
 
 			}
+			check = false;
 		}
 
 	}

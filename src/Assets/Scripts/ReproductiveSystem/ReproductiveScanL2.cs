@@ -42,6 +42,7 @@ public class ReproductiveScanL2 : MonoBehaviour {
 								ReproductiveGenerateQuestionL2.inst.GenerateQuestion();
 							} 
 						}
+						check = false;
 					}
 				}
 		}

@@ -42,6 +42,7 @@ public class ReproductiveScanL3 : MonoBehaviour {
 								ReproductiveGenerateQuestionL3.inst.GenerateQuestion();
 							} 
 						}
+						check = false;
 					}
 				}
 		}

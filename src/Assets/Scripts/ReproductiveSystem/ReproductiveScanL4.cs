@@ -42,6 +42,7 @@ public class ReproductiveScanL4 : MonoBehaviour {
 								ReproductiveGenerateQuestionL4.inst.GenerateQuestion();
 							} 
 						}
+						check = false;
 					}
 				}
 		}

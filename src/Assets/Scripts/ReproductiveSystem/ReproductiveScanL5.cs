@@ -42,6 +42,7 @@ public class ReproductiveScanL5 : MonoBehaviour {
 								ReproductiveGenerateQuestionL5.inst.GenerateQuestion();
 							} 
 						}
+						check = false;
 					}
 				}
 		}

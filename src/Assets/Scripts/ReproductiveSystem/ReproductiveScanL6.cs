@@ -42,6 +42,7 @@ public class ReproductiveScanL6 : MonoBehaviour {
 								ReproductiveGenerateQuestionL6.inst.GenerateQuestion();
 							} 
 						}
+						check = false;
 					}
 				}
 		}

@@ -40,6 +40,7 @@ public class RespiratoryScanL1 : MonoBehaviour {
                                 RespiratoryGenerateQuestionL1.inst.GenerateQuestion();
                             }
                         }
+                        check = false;
                     }
                 }
             }

@@ -41,6 +41,7 @@ public class RespiratoryScanL2 : MonoBehaviour
                                 RespiratoryGenerateQuestionL2.inst.GenerateQuestion();
                             }
                         }
+                        check = false;
                     }
                 }
             }

@@ -41,6 +41,7 @@ public class RespiratoryScanL3 : MonoBehaviour
                                 RespiratoryGenerateQuestionL3.inst.GenerateQuestion();
                             }
                         }
+                        check = false;
                     }
                 }
             }

@@ -41,6 +41,7 @@ public class RespiratoryScanL4 : MonoBehaviour
                                 RespiratoryGenerateQuestionL4.inst.GenerateQuestion();
                             }
                         }
+                        check = false;
                     }
                 }
             }

@@ -41,6 +41,7 @@ public class RespiratoryScanL5 : MonoBehaviour
                                 RespiratoryGenerateQuestionL5.inst.GenerateQuestion();
                             }
                         }
+                        check = false;
                     }
                 }
             }

@@ -45,10 +45,10 @@ public class SkeletonScanL1 : MonoBehaviour {
                                 SkeletonGenerateQuestionL1.inst.CancelInvoke("PopupClose");
                                 Invoke("PopupClose", 1f);
                                 SkeletonGenerateQuestionL1.inst.GenerateQuestion();
-                                check = false;
                            
                             }
                         }
+                        check = false;
                    
                     }
                 }

@@ -49,6 +49,7 @@ public class SkeletonScanL2 : MonoBehaviour {
 
                             }
                         }
+                        check = false;
 
                     }
                 }

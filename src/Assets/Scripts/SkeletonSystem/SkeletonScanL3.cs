@@ -50,6 +50,7 @@ public class SkeletonScanL3 : MonoBehaviour {
 
                             }
                         }
+                        check = false;
 
                     }
                 }

@@ -49,6 +49,7 @@ public class SkeletonScanL4 : MonoBehaviour {
                            
                             }
                         }
+                        check = false;
 
                     }
                 }

@@ -50,6 +50,7 @@ public class SkeletonScanL5 : MonoBehaviour {
 
                             }
                         }
+                        check = false;
 
                     }
                 }

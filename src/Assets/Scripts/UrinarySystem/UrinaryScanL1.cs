@@ -43,6 +43,7 @@ public class UrinaryScanL1 : MonoBehaviour {
 
                         }
                     }
+                    check = false;
                 }
 
 

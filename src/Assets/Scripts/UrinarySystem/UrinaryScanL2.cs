@@ -44,6 +44,7 @@ public class UrinaryScanL2 : MonoBehaviour {
 
                         }
                     }
+                    check = false;
                 }
 
 

@@ -44,6 +44,7 @@ public class UrinaryScanL3 : MonoBehaviour {
 
                         }
                     }
+                    check = false;
                 }
 
 

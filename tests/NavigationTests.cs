@@ -36,6 +36,22 @@ public class NavigationTests
         Assert.Equal(purchases.Length == 0, player.Shows("Mascular_Buy_Panel"));
     }
 
+    [Theory]
+    [InlineData(new string[0], "skeleton", 5, "escape")]
+    [InlineData(new string[0], "skeleton", 5, "press Mascular_Buy_Panel/Close")]
+    [InlineData(new[] { "BuyLevelmasc" }, "masc1", 8, "escape")]
+    public void BuyPanelAfterTheLastLevelLeavesToTheHomeScreenFromWhichEscapeQuits(string[] purchases, string system, int last, string leave)
+    {
+        var player = new Player(purchases);
+        player.Say("press MainScreenPanel/" + system, "press Touch " + last, "wait 5.5");
+        player.AnswerAll("tap");
+        player.Say("press Level Complete panel/Next", leave, "wait 0.1");
+        Assert.True(player.Shows("MainScreenPanel"));
+        Assert.True(player.HasButton("Bar3/Login"));
+        Assert.False(player.HasButton("Bar3/Home"));
+        Assert.Contains("the game quit", player.Say("escape"));
+    }
+
     [Fact]
     public void LastLevelLeftWithNextIsClosed()
     {

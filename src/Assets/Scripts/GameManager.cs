@@ -57,6 +57,7 @@ public class GameManager : MonoBehaviour
 		{
 			if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Mascular_Buy_Panel").gameObject.activeSelf == true && GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Mascular System Panel").gameObject.activeSelf == true) 
 			{
+				if (currentlyOnGamePlay) HomeButton();
 				if (PlayerPrefs.GetInt ("BuyFull") == 1) 
 				{
 					GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Mascular_Buy_Panel").gameObject.SetActive(false);
@@ -81,6 +82,7 @@ public class GameManager : MonoBehaviour
 
 			else if(GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Cardio_Buy_Panel").gameObject.activeSelf == true && GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Cardio System Panel").gameObject.activeSelf == true) 
 			{
+					if (currentlyOnGamePlay) HomeButton();
 					GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Cardio_Buy_Panel").gameObject.SetActive(false);
 					GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Cardio System Panel").gameObject.SetActive(false);
 					GameObject.Find("Canvas").transform.Find("Panel").transform.Find("MainScreenPanel").gameObject.SetActive(true);
@@ -88,6 +90,7 @@ public class GameManager : MonoBehaviour
 
 			else if(GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Respiratory_Buy_Panel").gameObject.activeSelf == true && GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Respiratory System Panel").gameObject.activeSelf == true) 
 			{
+				if (currentlyOnGamePlay) HomeButton();
 				GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Respiratory_Buy_Panel").gameObject.SetActive(false);
 				GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Respiratory System Panel").gameObject.SetActive(false);
 				GameObject.Find("Canvas").transform.Find("Panel").transform.Find("MainScreenPanel").gameObject.SetActive(true);
@@ -95,6 +98,7 @@ public class GameManager : MonoBehaviour
 
 			else if(GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Digestive_Buy_Panel").gameObject.activeSelf == true && GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Digestive System Panel").gameObject.activeSelf == true) 
 			{
+				if (currentlyOnGamePlay) HomeButton();
 				GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Digestive_Buy_Panel").gameObject.SetActive(false);
 				GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Digestive System Panel").gameObject.SetActive(false);
 				GameObject.Find("Canvas").transform.Find("Panel").transform.Find("MainScreenPanel").gameObject.SetActive(true);
@@ -102,6 +106,7 @@ public class GameManager : MonoBehaviour
 
 			else if(GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Nervous_Buy_Panel").gameObject.activeSelf == true && GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Nervous System Panel").gameObject.activeSelf == true) 
 			{
+				if (currentlyOnGamePlay) HomeButton();
 				GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Nervous_Buy_Panel").gameObject.SetActive(false);
 				GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Nervous System Panel").gameObject.SetActive(false);
 				GameObject.Find("Canvas").transform.Find("Panel").transform.Find("MainScreenPanel").gameObject.SetActive(true);
@@ -109,6 +114,7 @@ public class GameManager : MonoBehaviour
 
 			else if(GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Reproductive_Buy_Panel").gameObject.activeSelf == true && GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Reproductive System Panel").gameObject.activeSelf == true) 
 			{
+				if (currentlyOnGamePlay) HomeButton();
 				GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Reproductive_Buy_Panel").gameObject.SetActive(false);
 				GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Reproductive System Panel").gameObject.SetActive(false);
 				GameObject.Find("Canvas").transform.Find("Panel").transform.Find("MainScreenPanel").gameObject.SetActive(true);
@@ -116,6 +122,7 @@ public class GameManager : MonoBehaviour
 
 			else if(GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Urinary_Buy_Panel").gameObject.activeSelf == true && GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Urinary System Panel").gameObject.activeSelf == true) 
 			{
+				if (currentlyOnGamePlay) HomeButton();
 				GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Urinary_Buy_Panel").gameObject.SetActive(false);
 				GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Urinary System Panel").gameObject.SetActive(false);
 				GameObject.Find("Canvas").transform.Find("Panel").transform.Find("MainScreenPanel").gameObject.SetActive(true);

@@ -65,6 +65,7 @@ public class buyPanel : MonoBehaviour
 
     public void CloseButton()
     {
+        if (GameManager.inst.currentlyOnGamePlay) GameManager.inst.HomeButton();
         if (GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Mascular_Buy_Panel").gameObject.activeSelf 
             && GameObject.Find("Canvas").transform.Find("Panel").transform.Find("Mascular System Panel").gameObject.activeSelf)
         {

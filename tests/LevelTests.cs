@@ -39,7 +39,8 @@ public class LevelTests
         Assert.True(player.Shows(Game.Systems[system].Panel + "/" + Game.Systems[system].GamePlay + "/Level " + level + "/ScanGameScreen"));
         player.Say("drag " + Game.Systems[system].Levels[level - 1].First(p => p != player.Highlighted), "tap " + player.Highlighted);
         Assert.Equal("0", player.Text("CorrectCount"));
-        while (player.Text("IncorrectCount") == "0") player.Say("wait 0.1");
+        for (int i = 0; i < 60 && player.Text("IncorrectCount") == "0"; i++) player.Say("wait 0.1");
+        Assert.Equal("1", player.Text("IncorrectCount"));
         player.Say("drag " + player.Highlighted, "wait 0.3");
         player.Say("drag " + player.Highlighted, "wait 0.5");
         Assert.Equal("2", player.Text("CorrectCount"));
